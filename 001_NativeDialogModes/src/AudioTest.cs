@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class AudioTest : MonoBehaviour {
+
+	public GameObject parentAudioGameObject;
+
+	void Start () {
+	}
+	
+}

@@ -1,0 +1,73 @@
+/// <summary>
+/// Script del botón "cerrar".
+/// </summary>
+
+using UnityEngine;
+
+public class BackButtonIndividualPlayerMenuScript : tk2dButton
+{
+
+    public static SELECT_PLAYER_STATE state;
+    public HUDIndividualPlayerMenuController controller;
+    public HUDIndividualPlayer2MenuController controller2;
+
+    public enum SELECT_PLAYER_STATE
+    {
+        PLAYER, IA
+    }
+
+   
+
+    public void Click(tk2dButton button)
+    {
+        if (state.Equals(SELECT_PLAYER_STATE.PLAYER))
+        {
+            Fadeout();
+            Application.LoadLevel("gameSetUpMenu");
+        }
+        else
+        {
+            controller2.backTomFirstPlayerSelection();
+        }
+        
+    }
+
+    private void Fadeout()
+    {
+        iTween.CameraFadeAdd();
+        iTween.CameraFadeFrom(0.2f, 1);
+    }
+ 
+    
+
+
+    // Use this for initialization
+    void Start()
+    {
+        state = SELECT_PLAYER_STATE.PLAYER;
+        base.Start();
+        ButtonPressedEvent += Click;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        base.Update();
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            Click(this);
+        }
+    }
+    public void ChangeState()
+    {
+        if (state.Equals(SELECT_PLAYER_STATE.PLAYER))
+        {
+            state = SELECT_PLAYER_STATE.IA;
+        }
+        else
+        {
+            state = SELECT_PLAYER_STATE.PLAYER;
+        }
+    
+    }
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class BackButtonPreparationMenu : tk2dButton
+{	
+	public void Click(tk2dButton button)
+	{
+		Fadeout ();
+		Application.LoadLevel ("principalMenu");
+	}
+
+	private void Fadeout(){
+		iTween.CameraFadeAdd ();
+		iTween.CameraFadeFrom (0.2f, 1);
+	}
+
+	void Start ()
+	{
+		base.Start();
+		ButtonPressedEvent += Click;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		base.Update();
+		if(Input.GetKeyDown(KeyCode.Escape))
+		{
+			Click(this);
+		}
+	}
+	
+}

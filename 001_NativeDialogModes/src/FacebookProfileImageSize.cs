@@ -1,0 +1,13 @@
+/*
+ * Four profile image size options, with lowercase member names.
+ */
+using UnityEngine;
+
+
+public enum FacebookProfileImageSize
+{
+	large,
+	normal,
+	small,
+	square
+}

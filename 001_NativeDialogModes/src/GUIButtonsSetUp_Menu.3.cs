@@ -1,0 +1,122 @@
+using UnityEngine;
+
+public class TouchDetectionHUD1CoupleChampion : tk2dButton {
+    private float fingerStartPos = 0.0f;
+
+    private bool isSwipe = false;
+    public HUDCouplePlayerMenuController controller;
+
+    private float minSwipeDist = 50.0f;
+    private bool IsMoveToTheRight = false;
+
+    private bool stateIsChanging = false;
+
+    void Update() {
+        base.Update();
+        if (Input.touchCount > 0) {
+            foreach(Touch touc in Input.touches) {
+                switch (touc.phase) {
+                    case TouchPhase.Began:
+                        isSwipe = true;
+                        fingerStartPos = touc.position.x;
+                        break;
+                    case TouchPhase.Canceled:
+                        isSwipe = false;
+                        break;
+
+                    case TouchPhase.Moved:
+                        float swipeDeltaX = 0.0f;
+
+                        if (touc.position.x > fingerStartPos) {
+                            IsMoveToTheRight = false;
+                            swipeDeltaX = touc.position.x - fingerStartPos;
+                        } else if (touc.position.x < fingerStartPos) {
+                            IsMoveToTheRight = true;
+                            swipeDeltaX = fingerStartPos - touc.position.x;
+                        }
+
+
+                        if (isSwipe && swipeDeltaX >= minSwipeDist) {
+
+                            if (IsMoveToTheRight && !stateIsChanging) {
+                                stateIsChanging = true;
+                                controller.PlayerDataLoader();
+                                stateIsChanging = false;
+
+                                isSwipe = false;
+                            }
+                            else if (!stateIsChanging) {
+                                stateIsChanging = true;
+                                controller.DecreasePlayerIdValue();
+                                controller.DecreasePlayerIdValue();
+                                controller.PlayerDataLoader();
+                                stateIsChanging = false;
+                                isSwipe = false;
+                            }
+                        }
+                        break;
+                }
+            }
+        }
+    }
+}
+
+public class TouchDetectionHUD2CoupleChampion : tk2dButton {
+    private float fingerStartPos = 0.0f;
+
+    private bool isSwipe = false;
+    public HUDCouplePlayer2MenuController controller;
+
+    private float minSwipeDist = 50.0f;
+    private bool IsMoveToTheRight = false;
+
+    private bool stateIsChanging = false;
+
+    void Update() {
+        base.Update();
+        if (Input.touchCount > 0) {
+            foreach(Touch touc in Input.touches) {
+                switch (touc.phase) {
+                    case TouchPhase.Began:
+                        isSwipe = true;
+                        fingerStartPos = touc.position.x;
+                        break;
+                    case TouchPhase.Canceled:
+                        isSwipe = false;
+                        break;
+
+                    case TouchPhase.Moved:
+                        float swipeDeltaX = 0.0f;
+
+                        if (touc.position.x > fingerStartPos) {
+                            IsMoveToTheRight = false;
+                            swipeDeltaX = touc.position.x - fingerStartPos;
+                        } else if (touc.position.x < fingerStartPos) {
+                            IsMoveToTheRight = true;
+                            swipeDeltaX = fingerStartPos - touc.position.x;
+                        }
+
+
+                        if (isSwipe && swipeDeltaX >= minSwipeDist) {
+
+                            if (IsMoveToTheRight && !stateIsChanging) {
+                                stateIsChanging = true;
+                                controller.PlayerDataLoader();
+                                stateIsChanging = false;
+                                isSwipe = false;
+                            }
+                            else if (!stateIsChanging) {
+                                stateIsChanging = true;
+                                controller.DecreasePlayerIdValue();
+                                controller.DecreasePlayerIdValue();
+                                controller.PlayerDataLoader();
+                                stateIsChanging = false;
+                                isSwipe = false;
+                            }
+                        }
+                        break;
+                }
+            }
+        }
+    }
+}

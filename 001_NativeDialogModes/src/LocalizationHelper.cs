@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class LocalizationHelper: MonoBehaviour
+{
+	void Start ()
+	{
+	
+	}
+
+	void Update ()
+	{
+	
+	}
+
+	public static string LocalizeString(string stringToLocalize)
+	{
+		switch(Settings.Instance.SelectedLanguage)
+		{
+		case(LANGUGE.ENGLISH):
+			ENG eng = new ENG();
+			return (string)typeof(ENG).GetField(stringToLocalize).GetValue(eng);
+		case(LANGUGE.SPANISH):
+			ESP spw = new ESP();
+			return (string)typeof(ESP).GetField(stringToLocalize).GetValue(spw);
+		case(LANGUGE.BASQUE):
+			ESK esk = new ESK();
+			return (string)typeof(ESK).GetField(stringToLocalize).GetValue(esk);
+		default: 
+			return string.Empty;
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+
+public class NextButtonIndividualPlayerChampionshipMenuScript : tk2dButton
+{
+	public HUDIndividualPlayerChampionshipMenuController controller;
+	private GameObject TutorialObj;
+	private GameObject MenuObj;
+
+	public void Click(tk2dButton button)
+	{
+		Debug.Log("OK");
+		if (PlayerPrefs.GetInt ("isFirstGame") != 3) 
+		{
+				PlayerPrefs.SetInt ("isFirstGame", 3);
+				ShowTutorial ();
+		}else{
+			controller.ConfirmSelectedPlayer ();
+		}
+	}
+
+	private void ShowTutorial(){
+		TutorialObj = (GameObject)(GameObject.Instantiate (Resources.Load ("Prefabs/menu/tutorialPrePartida")))as GameObject;
+		MenuObj = GameObject.Find("SelectionIndividualChampionshipPlayerMenu");
+		SkipButton.SkipButtonPressedEvent += skipPressed;
+	}
+
+	// Use this for initialization
+	void Start ()
+	{
+		base.Start ();
+		ButtonPressedEvent += Click;	
+	}
+	
+	void skipPressed(){
+		GameObject.Destroy(TutorialObj);
+		MenuObj.SetActive (true);
+		controller.ConfirmSelectedPlayer ();
+	}
+	// Update is called once per frame
+	void Update () 
+	{
+		base.Update();
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+
+public class PlayerSelectionIndividualPlayerChampionshipMenuScript : tk2dButton
+{
+	public HUDIndividualPlayerChampionshipMenuController controller;
+	
+	public void Click(tk2dButton button)
+	{
+		controller.PlayerDataLoader();
+	}
+	
+	// Use this for initialization
+	void Start ()
+	{
+		base.Start ();
+		ButtonPressedEvent += Click;	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		base.Update();
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+
+public class PlayerSelectionMinusIndividualPlayerChampionshipMenuScript : tk2dButton
+{
+	public HUDIndividualPlayerChampionshipMenuController controller;
+	
+	public void Click(tk2dButton button)
+	{
+		controller.DecreasePlayerIdValue();
+		controller.DecreasePlayerIdValue();
+		controller.PlayerDataLoader();
+	}
+	
+	// Use this for initialization
+	void Start ()
+	{
+		base.Start ();
+		ButtonPressedEvent += Click;	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		base.Update();
+	}
+}

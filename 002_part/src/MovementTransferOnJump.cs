@@ -1,0 +1,7 @@
+public enum MovementTransferOnJump
+{
+	None, 
+	InitTransfer, 
+	PermaTransfer, 
+	PermaLocked
+}
