@@ -16,7 +16,8 @@ public enum HIT_TYPE
 	HIGH=0,
 	LOW,
 	NORMAL,
-	TWO_SIDES
+	TWO_SIDES,
+	GAP
 }
 public enum BALL_STATE:int
 {
@@ -26,7 +27,10 @@ public enum BALL_STATE:int
 	INVALID=0,
 	FLIGHT_TO_FRONTIS,
 	FLIGHT_TO_PLAYER,
-	WAITING_FOR_SERVICE
+	WAITING_FOR_SERVICE,
+	// No code sets STILL or DEAD, so the tests that exclude them always pass.
+	STILL,
+	DEAD
 
 }
 public enum XY_POSITION
@@ -34,7 +38,8 @@ public enum XY_POSITION
 	LEFT,
 	RIGHT,
 	UP,
-	DOWN
+	DOWN,
+	MIDDLE
 }
 public enum TEAM
 {

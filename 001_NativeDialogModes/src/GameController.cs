@@ -46,7 +46,7 @@ public class GameController : MonoBehaviour
 	/// Overwritten from the loader data by LoadGameType, so this initial value only holds until
 	/// Awake runs.
 	/// </summary>
-	public GAME_TYPE gameType = GAME_TYPE.FRIENDLY;
+	public GAME_TYPE gameType = GAME_TYPE.SIMPLE_MATCH;
 	public GAME_STATE gameState;
 	public GameObject redPlayer;
 	public GameObject bluePlayer;
@@ -361,7 +361,7 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	private void LoadStateCircleOnPlayers()
 	{
-		if (gameLoaderData.isIA == GAME_POSITION.GAME_POSITION_UP) {
+		if (gameLoaderData.isIA == TEAM.BLUE) {
 			foreach (GameObject player in activePlayers) {
 				if (player.GetComponent<PlayerController>().currentPlayerTeam == TEAM.BLUE) {
 					GameObject stateCircle = player.transform.Find("StateCircle").gameObject;
@@ -415,14 +415,14 @@ public class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// GAME_POSITION_UP gives the blue side to the computer at the chosen level, and any other
+	/// isIA == TEAM.BLUE gives the blue side to the computer at the chosen level, and any other
 	/// value gives the red side. The other side's first player stays manual, while its second
 	/// player, if any, always gets PlayerIAMedium. Every computer player is given the other side's
 	/// first player as its opponent, plus its own team.
 	/// </summary>
 	private void AddIASettings()
 	{
-		if (gameLoaderData.isIA == GAME_POSITION.GAME_POSITION_UP) {
+		if (gameLoaderData.isIA == TEAM.BLUE) {
 			bluePlayer = activateIA(bluePlayer);
 			if (blueSecondPlayer != null) {
 				blueSecondPlayer = activateIA(blueSecondPlayer);
@@ -647,7 +647,7 @@ public class GameController : MonoBehaviour
 			player = redPlayer;
 		}
 
-		if (player.GetComponent<PlayerData>().hand == PLAYER_HAND.LEFT) {
+		if (player.GetComponent<PlayerData>().hand == HAND.LEFT_HANDED) {
 			ball.transform.position = KICK_OFF_BALL_LEFT_POSTION;
 		} else {
 			ball.transform.position = KICK_OFF_BALL_RIGHT_POSTION;
@@ -857,7 +857,7 @@ public class GameController : MonoBehaviour
 			ManageRedTeamWin();
 		} else if (currentGameStatus.blueTeamPoints == currentGameStatus.PointsToWin) {
 			ManageBlueTeamWin();
-		} else if (gameType == GAME_TYPE.FRIENDLY) {
+		} else if (gameType == GAME_TYPE.SIMPLE_MATCH) {
 			Invoke("RestartLevel", RESTART_TIME);
 		} else if (!ShouldLoadTournamentWinScene()) {
 			Invoke("RestartLevel", RESTART_TIME);

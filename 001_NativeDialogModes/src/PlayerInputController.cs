@@ -86,7 +86,7 @@ public class PlayerInputController : MonoBehaviour {
 	void Update () {
 		
 		if(usingJoystick){
-			if(joystick.status == Status.PRESSED) {
+			if(joystick.status == Status.Pressed) {
 				this.joyStickX = joystick.padValue.x;
 				this.joyStickY = joystick.padValue.y;
 			}else{
@@ -428,7 +428,7 @@ public class PlayerInputController : MonoBehaviour {
 		
 		if(gameController.GetComponent<GameController>().gameState == GAME_STATE.STARTED && gameController.GetComponent<GameController>().SkipIntroMinimunTimeElapsed){
 			return true;
-		}else if(gameController.GetComponent<GameController>().gameState == GAME_STATE.NOT_STARTED && gameController.GetComponent<GameController>().SkipIntroMinimunTimeElapsed || 
+		}else if(gameController.GetComponent<GameController>().gameState == GAME_STATE.INTRO && gameController.GetComponent<GameController>().SkipIntroMinimunTimeElapsed || 
 		         gameController.GetComponent<GameController>().gameState == GAME_STATE.TOURNAMENT_END){
 			//If using demo can skip all countdown to start the game
 			gameController.GetComponent<GameController>().UserWantsToForwardCinematic();

@@ -1,5 +1,5 @@
 /*
- * Declares the callback signature for button presses, which receives the pressed button's name.
+ * Usings only; the button-press callback GameButtonPressedHandler is declared in ButtonInputController.cs.
  */
 using System;
 using UnityEngine;
@@ -7,4 +7,3 @@ using UnityEngine.UI;
 using System.Runtime.CompilerServices;
 using Random = UnityEngine.Random;
 
-public delegate void GameButtonPressedHandler(string buttonName);

@@ -1,0 +1,121 @@
+// Does Unity's part for the game: sets the device up (data folder, screen, layers, build order),
+// registers the scenes and assets, runs frames at the fixed step and passes the player's input.
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+public static class Game
+{
+	// Build order: the splash first, SceneDynamic at 2 (MainMenuMusicLoader tests level 2), then
+	// the rest of GlobalConstants' scene names and the scene of the old selection screen.
+	public static readonly string[] Scenes = {
+		"splashDallaRia", "principalMenu", "SceneDynamic", "splashPulsar", "splash", "Tutorial",
+		"SettingsMenu", "Credits", "gameSetUpMenu", "gameSetUpMenu2", "selectIndividualPlayerMachMode",
+		"selectIndividualPlayerChampionshipMode", "selectCouplePlayerMachMode",
+		"selectCouplePlayerChampionshipMode", "ChampionshipScene", "setUpFronton", "menuSeleccion"
+	};
+
+	public static void Start(string dataPath)
+	{
+		StandIn.Reset();
+		StandIn.PersistentDataPath = dataPath ?? Path.Combine(
+			Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".pelota");
+		StandIn.SetScreen(1280, 720);
+		StandIn.SetLayers("Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
+			"BallLayer", "FaultLayer", "FloorLayer", "FrontisLayer", "LeftWallLayer",
+			"MetalSoundLayer", "SoftSoundLayer", "StoneSoundLayer", "WoodSoundLayer");
+		StandIn.SetBuildScenes(Scenes);
+		Menus.Register();
+		Match.Register();
+		ChampionshipScene.Register();
+		Application.LoadLevel(0);
+		Frame();
+	}
+
+	public static void Frame()
+	{
+		StandIn.Frame();
+		Contacts.Check();
+	}
+
+	public static void Run(float seconds)
+	{
+		for (float t = 0; t < seconds - 1e-4f; t += StandIn.FrameStep)
+			Frame();
+	}
+
+	// The pointer goes down on an active object found by name or path.
+	public static void Press(string name)
+	{
+		GameObject target = GameObject.Find(name);
+		if (target == null)
+			throw new ArgumentException("no active object named " + name);
+		StandIn.Press(target);
+	}
+
+	public static void Release()
+	{
+		StandIn.Release();
+	}
+
+	public static void Tap(string name)
+	{
+		Press(name);
+		Frame();
+		Release();
+		Frame();
+	}
+
+	// A key goes down, or up (held until changed).
+	public static void Key(KeyCode key, bool down)
+	{
+		StandIn.SetKey(key, down);
+	}
+
+	public static void KeyPress(KeyCode key)
+	{
+		Key(key, true);
+		Frame();
+		Key(key, false);
+		Frame();
+	}
+
+	// A finger goes down at a screen point and lifts there.
+	public static void Touch(float x, float y)
+	{
+		Swipe(x, y, x, y);
+	}
+
+	// A finger goes down at (x1, y1), moves to (x2, y2) and lifts there: one frame each.
+	public static void Swipe(float x1, float y1, float x2, float y2)
+	{
+		Finger(x1, y1, TouchPhase.Began, 1);
+		if (x1 != x2 || y1 != y2)
+			Finger(x2, y2, TouchPhase.Moved, 1);
+		Finger(x2, y2, TouchPhase.Ended, 1);
+	}
+
+	private static void Finger(float x, float y, TouchPhase phase, int taps)
+	{
+		StandIn.SetTouches(new Touch { fingerId = 0, position = new Vector2(x, y), phase = phase, tapCount = taps });
+		Frame();
+	}
+
+	// The stick (the keyboard axes of the human player, number 2), held until changed.
+	public static void Stick(float x, float y)
+	{
+		StandIn.SetAxis("Horizontal2", x);
+		StandIn.SetAxis("Vertical2", y);
+	}
+
+	// The loaded scene, then the committed text of every active text mesh.
+	public static string ScreenText()
+	{
+		StringBuilder s = new StringBuilder("[" + Application.loadedLevelName + "]\n");
+		foreach (tk2dTextMesh mesh in UnityEngine.Object.FindObjectsOfType(typeof(tk2dTextMesh)))
+			if (mesh.gameObject.activeInHierarchy && !string.IsNullOrEmpty(mesh.Shown))
+				s.Append(mesh.gameObject.name).Append(": ").Append(mesh.Shown).Append('\n');
+		return s.ToString();
+	}
+}
