@@ -114,8 +114,8 @@ public static class Game
 	{
 		StringBuilder s = new StringBuilder("[" + Application.loadedLevelName + "]\n");
 		foreach (tk2dTextMesh mesh in UnityEngine.Object.FindObjectsOfType(typeof(tk2dTextMesh)))
-			if (mesh.gameObject.activeInHierarchy && !string.IsNullOrEmpty(mesh.Shown))
-				s.Append(mesh.gameObject.name).Append(": ").Append(mesh.Shown).Append('\n');
+			if (mesh.gameObject.activeInHierarchy && !string.IsNullOrEmpty(mesh.committedText))
+				s.Append(mesh.gameObject.name).Append(": ").Append(mesh.committedText).Append('\n');
 		return s.ToString();
 	}
 }

@@ -1,0 +1,7 @@
+// Contacts (in progress).
+using UnityEngine;
+
+public static class Contacts
+{
+	public static void Check() { }
+}
