@@ -24,11 +24,12 @@ public static class Game
 		StandIn.SetScreen(1280, 720);
 		StandIn.SetLayers("Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
 			"BallLayer", "FaultLayer", "FloorLayer", "FrontisLayer", "LeftWallLayer",
-			"MetalSoundLayer", "SoftSoundLayer", "StoneSoundLayer", "WoodSoundLayer");
+			"MetalSoundLayer", "SoftSoundLayer", "StoneSoundLayer", "WoodSoundLayer", "PrepareHitLayer", "BadHitZoneLayer");
 		StandIn.SetBuildScenes(Scenes);
 		Menus.Register();
 		Match.Register();
 		ChampionshipScene.Register();
+		OldMenus.Register();
 		Application.LoadLevel(0);
 		Frame();
 	}

@@ -5,7 +5,7 @@ public class ImageListDownloader : MonoBehaviour {
 	
 	public delegate void Callback(Advert advert);
 	public Callback cb;
-	private string path = "http://adserver.example/list";
+	private string path = GlobalConstants.ADVERTS_XML_URL;
 	private string localPath = PathCombiner.Combine(Application.persistentDataPath , "advert");  //aqui estara la ruta local donde se guardaran los banners
 	public bool cache = true; // Si esta marcado como true, llama al cb con los datos del array obtenidos cacheados
 

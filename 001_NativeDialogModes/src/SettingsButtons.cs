@@ -12,7 +12,7 @@ public class SettingsButtons : tk2dButton {
 	
 	private void Update(){
 		base.Update ();
-		if (Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape) && gameObject.name == "back")
 		{
 			Click(this);
 		}

@@ -128,6 +128,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parentTransform == null && !go.keep) DestroyNow(go, true);
+			bool first = Application.loadedLevel < 0 && Application.loadedLevelName == "";
 			string known = buildScenes.FirstOrDefault(s => string.Equals(s, name, StringComparison.OrdinalIgnoreCase));
 			Application.loadedLevelName = known ?? name;
 			Application.loadedLevel = buildScenes.IndexOf(known);
@@ -141,7 +142,8 @@ namespace UnityEngine
 			finally { holding--; }
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parentTransform == null) Wake(go, false);
-			SendAll("OnLevelWasLoaded", Application.loadedLevel);
+			// As in the engine, the scene the app starts with gets no OnLevelWasLoaded.
+			if (!first) SendAll("OnLevelWasLoaded", Application.loadedLevel);
 			foreach (AsyncOperation op in pendingOperations) op.isDone = true;
 			pendingOperations.Clear();
 		}
