@@ -36,9 +36,9 @@ public static class Contacts
 					if ((p - go.transform.position).magnitude <= go.transform.localScale.x / 2)
 						now.Add((go, ball));
 				}
-				else if (layer == "PrepareHitLayer" || layer == "BadHitZoneLayer")
+				else if (layer == "PrepareHitLayer")
 				{
-					Transform box = go.transform.parent != null && layer == "PrepareHitLayer" ? go.transform.parent : go.transform;
+					Transform box = go.transform.parent ?? go.transform;
 					foreach (PlayerController player in UnityEngine.Object.FindObjectsOfType(typeof(PlayerController)))
 						if (Inside(player.transform.position, box, BodyRadius, true))
 							now.Add((player.gameObject, go));

@@ -3,7 +3,7 @@
 using System;
 using UnityEngine;
 
-public static partial class Match
+public static class Match
 {
 	// Each player's stats as the character prefabs hold them: position, hand, company, skill, speed, endurance, power.
 	static readonly object[][] Stats = {

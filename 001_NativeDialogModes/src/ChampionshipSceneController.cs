@@ -5,6 +5,7 @@
  * starts the match in SceneDynamic.
  */
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class ChampionshipSceneController : MonoBehaviour
@@ -48,28 +49,32 @@ public class ChampionshipSceneController : MonoBehaviour
 	{
 		GameObject loaderData = GameObject.Find("GameLoaderData");
 		if (loaderData == null) {
-			// "Continue championship" after a restart: no menu filled the data, so the human
-			// side comes back from the saved championship.
 			loaderData = (GameObject)Instantiate(Resources.Load("Prefabs/Data/GameLoaderData"));
 			loaderData.name = "GameLoaderData";
-			Tournament tournament = Tournament.Instance;
-			loaderData.GetComponent<GameLoaderData>().bluePlayer = tournament.bluePlayer;
-			loaderData.GetComponent<GameLoaderData>().blueSecondPlayer = tournament.blueSecondPlayer;
-			loaderData.GetComponent<GameLoaderData>().gameMode = tournament.gameMode;
-			loaderData.GetComponent<GameLoaderData>().pointsToWin = tournament.pointsToWin;
 		}
 		gameLoaderData = loaderData.GetComponent<GameLoaderData>();
+		if (gameLoaderData.gameType != GAME_TYPE.TOURNAMENT) {
+			// "Continue championship" after a restart or a friendly match: no championship pick
+			// is in the data, so the human side comes back from the saved championship.
+			Tournament tournament = Tournament.Instance;
+			gameLoaderData.bluePlayer = tournament.bluePlayer;
+			gameLoaderData.blueSecondPlayer = tournament.blueSecondPlayer;
+			gameLoaderData.gameMode = tournament.gameMode;
+			gameLoaderData.pointsToWin = tournament.pointsToWin;
+		}
 	}
 
 	/**
 	 * Walks PLAYER_NAMES forward from the human's player, as the selection menus do, over the
 	 * players with a prefab that the human did not pick: the round's opponent is the (round+1)th.
-	 * In COUPLE mode an opponent counts only with a partner, found as the couple menus do.
+	 * In COUPLE mode an opponent counts only with a partner, found as the couple menus do,
+	 * and a pair only once.
 	**/
 	private void ChooseOponents(int round)
 	{
 		int playerId = (int)Enum.Parse(typeof(PLAYER_NAMES), gameLoaderData.bluePlayer, true);
 		string partnerName = String.Empty;
+		List<string> pairs = new List<string>();
 		int found = -1;
 		while (found < round) {
 			playerId = (playerId + 1) % Enum.GetNames(typeof(PLAYER_NAMES)).Length;
@@ -79,9 +84,11 @@ public class ChampionshipSceneController : MonoBehaviour
 			}
 			if (gameLoaderData.gameMode == GAME_MODE.COUPLE) {
 				partnerName = FindPartner(oponent);
-				if (partnerName == String.Empty) {
+				string playerName = Enum.GetName(typeof(PLAYER_NAMES), playerId);
+				if (partnerName == String.Empty || pairs.Contains(partnerName + playerName)) {
 					continue;
 				}
+				pairs.Add(playerName + partnerName);
 			}
 			found++;
 		}

@@ -34,7 +34,7 @@ public class PlayerPositionTracker : MonoBehaviour {
 
 	//INICIO A CERO, metros cada 100 - si multiplico metros por 100 y redondeo
 	private void CheckStaminaPenalty(){
-		if((this.totalMetersWalked/100) > staminaPenalty){
+		if((int)(this.totalMetersWalked/100) > staminaPenalty){
 			this.staminaPenalty = (int) this.totalMetersWalked/100;
 			this.GetComponent<PlayerStaminaHelper>().PlayerDidRunMeters();
 		}
