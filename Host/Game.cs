@@ -103,6 +103,15 @@ public static class Game
 		Frame();
 	}
 
+	// A virtual button of the Input Manager (HitNormal, HitHigh, HitLow, HitTwoSides) goes down and up.
+	public static void Button(string name)
+	{
+		StandIn.SetAxis(name, 1);
+		Frame();
+		StandIn.SetAxis(name, 0);
+		Frame();
+	}
+
 	// The stick (the keyboard axes of the human player, number 2), held until changed.
 	public static void Stick(float x, float y)
 	{

@@ -116,7 +116,8 @@ public static class Match
 		data.power = (int)s[7];
 		go.AddComponent<Rigidbody>().useGravity = false;
 		go.AddComponent<Collider>();
-		go.AddComponent<Animator>();
+		// The controller's hit layer rests in its idle state between swings.
+		go.AddComponent<Animator>().Play("HitLayer.Any state", 1);
 		go.AddComponent<PlayerController>();
 		go.AddComponent<PlayerInputController>();
 		go.AddComponent<SimpleHitController>();

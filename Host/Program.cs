@@ -1,6 +1,7 @@
 // Starts the game at its splash and reads the player's input from standard input, one command a line:
 //   press NAME | release | tap NAME | touch X Y | swipe X1 Y1 X2 Y2 | key KEY | hold KEY | up KEY
-//   stick X Y | wait SECONDS | screen | quit            (end of input = quit; KEY is a KeyCode name)
+//   button NAME | stick X Y | wait SECONDS | screen | quit
+//   (end of input = quit; KEY is a KeyCode name; NAME of button: HitNormal, HitHigh, HitLow, HitTwoSides)
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -41,6 +42,7 @@ public static class Program
 			case "key": Game.KeyPress(Key(w[1])); break;
 			case "hold": Game.Key(Key(w[1]), true); Game.Frame(); break;
 			case "up": Game.Key(Key(w[1]), false); Game.Frame(); break;
+			case "button": Game.Button(w[1]); break;
 			case "stick": Game.Stick(F(w[1]), F(w[2])); Game.Frame(); break;
 			case "wait": Game.Run(F(w[1])); break;
 			case "screen": Console.Write(Game.ScreenText()); break;
