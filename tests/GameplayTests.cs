@@ -434,4 +434,28 @@ public class GameplayTests
 		Assert.Equal(BALL_STATE.FLIGHT_TO_FRONTIS, Rally.ballState);
 		Assert.Equal(PLAYER_PLAY_MODE.ATTACK, Rally.bluePlayerMode);
 	}
+
+	[Fact]
+	public void G9_InDoublesTheDefenderGuardsDeepAndTheForwardNearTheFrontis()
+	{
+		Match(d => { d.redSecondPlayer = "BENGOETXEA"; d.blueSecondPlayer = "MERINO"; });
+		// Red's first player is a defender: 2 m behind its defence point; the forward 5 m nearer the frontis.
+		GameObject[] red = { Controller.redPlayer, Controller.redSecondPlayer };
+		float[] shift = { 2, -5 };
+		float Off(int p)
+		{
+			Vector3 point = red[p].GetComponent<PlayerIA>().GetDefenseAbsolutePoint(), at = red[p].transform.position;
+			return Vector2.Distance(new Vector2(at.x, at.z), new Vector2(Mathf.Min(point.x, -0.01f), point.z + shift[p]));
+		}
+		// Red returns the serve and both defend until the ball reaches the frontis.
+		Serve(0.5f);
+		for (int i = 0; i < 400 && Rally.bluePlayerMode != PLAYER_PLAY_MODE.ATTACK; i++)
+			Game.Frame();
+		Assert.Equal(PLAYER_PLAY_MODE.DEFENSE, Rally.redPlayerMode);
+		Assert.True(Off(0) > 2 && Off(1) > 2);
+		for (int i = 0; i < 200 && Rally.teamToHit == TEAM.RED; i++)
+			Game.Frame();
+		Assert.True(Off(0) < 1.5f && Off(1) < 1.5f);
+		Assert.True(red[0].transform.position.z > red[1].transform.position.z + 5);
+	}
 }

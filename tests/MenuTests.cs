@@ -43,6 +43,45 @@ public class MenuTests : IDisposable
 		return GameObject.Find(label).GetComponent<tk2dTextMesh>().font.name;
 	}
 
+	static bool Until(Func<bool> done, float seconds)
+	{
+		for (float t = 0; t < seconds && !done(); t += StandIn.FrameStep)
+			Game.Frame();
+		return done();
+	}
+
+	// A singles match reached through the menus by a player who has seen the pre-match tutorial,
+	// played to points (the menus offer 5 at least: fewer keeps the test short).
+	GameStatus MatchFromMenus(int points)
+	{
+		Menu();
+		PlayerPrefs.SetInt("isFirstGame", 3);
+		Taps("PARTIDO", "Next", "Next");
+		Game.Run(0.5f);
+		Game.Tap("Next");
+		Data.pointsToWin = points;
+		Game.Tap("Next");
+		Game.Run(0.1f);
+		return GameObject.Find("GameController").GetComponent<GameStatus>();
+	}
+
+	// The intro skipped by a hit press, then the human's serve; the computer's return is let bounce twice.
+	static void ServeAndLoseAPoint(GameStatus status)
+	{
+		int red = status.redTeamPoints;
+		Game.Run(2.5f);
+		Game.Tap("buttonNormal");
+		Game.Tap("buttonNormal");
+		Game.Run(0.5f);
+		Game.Tap("buttonNormal");
+		Assert.True(Until(() => status.redTeamPoints > red, 20));
+	}
+
+	static JoyPad Stick
+	{
+		get { return GameObject.Find("FixeStick").GetComponent<MultiJoy>().Pads[0]; }
+	}
+
 	[Fact]
 	public void M1_SplashOpensTheMainMenuOnATapOrAfterItsTime()
 	{
@@ -59,7 +98,16 @@ public class MenuTests : IDisposable
 	public void M3_MainMenuEntriesLoadTheirScenesAndANewChampionshipResetsTheRunningOne()
 	{
 		Menu();
-		foreach (string[] entry in new[] { new[] { "PARTIDO", "gameSetUpMenu" }, new[] { "TUTORIAL", "Tutorial" },
+		Game.Press("PARTIDO");
+		Game.Frame();
+		Assert.Equal(("PrincipalMenuButtonsSelected", "75 bolddata"),
+			(GameObject.Find("PARTIDO").GetComponent<tk2dSprite>().Collection.name, Font("PARTIDOLabel")));
+		Game.Release();
+		Game.Frame();
+		Assert.Equal("gameSetUpMenu", Application.loadedLevelName);
+		Application.LoadLevel("principalMenu");
+		Game.Frame();
+		foreach (string[] entry in new[] { new[] { "TUTORIAL", "Tutorial" },
 			new[] { "AJUSTES", "SettingsMenu" }, new[] { "CREDITOS", "Credits" } })
 		{
 			Game.Tap(entry[0]);
@@ -73,7 +121,7 @@ public class MenuTests : IDisposable
 		TournamentManager.saveMatchResults(new MatchResults());
 		Application.LoadLevel("principalMenu");
 		Game.Frame();
-		Assert.Contains("CAMPEONATO2Label: CONTINUAR CAMPEONATO", Game.ScreenText());
+		Assert.Contains("CAMPEONATO2Label: " + ESP.MAIN_MENU_TOURNAMENT_CONTINUE.ToUpper(), Game.ScreenText());
 		Game.Tap("CAMPEONATO");
 		Assert.Equal("gameSetUpMenu2", Application.loadedLevelName);
 		Assert.False(TournamentManager.isActive());
@@ -107,7 +155,7 @@ public class MenuTests : IDisposable
 		Game.KeyPress(KeyCode.Escape);
 		Assert.Equal("principalMenu", Application.loadedLevelName);
 		Assert.Contains("AJUSTESLabel: SETTINGS", Game.ScreenText());
-		Settings saved = ResourceXmlLoader<Settings>.loadContainerFromPersistent(Path.Combine(dir, GlobalConstants.SETTINGS_DATA_PATH));
+		Settings saved = ResourceXmlLoader<Settings>.loadContainerFromPersistent(Path.Combine(dir, "SettingsData.xml"));
 		Assert.Equal(LANGUGE.ENGLISH, saved.SelectedLanguage);
 		Assert.False(saved.MusicIsOn);
 		Assert.False(saved.SoundEffectsAreOn);
@@ -117,7 +165,7 @@ public class MenuTests : IDisposable
 		Assert.Equal("principalMenu", Application.loadedLevelName);
 		Assert.Contains("AJUSTESLabel: " + ESK.MAIN_MENU_SETTINGS.ToUpper(), Game.ScreenText());
 		Assert.True(GlobalData.Instance.menuMusic.audioSource.isPlaying);
-		saved = ResourceXmlLoader<Settings>.loadContainerFromPersistent(Path.Combine(dir, GlobalConstants.SETTINGS_DATA_PATH));
+		saved = ResourceXmlLoader<Settings>.loadContainerFromPersistent(Path.Combine(dir, "SettingsData.xml"));
 		Assert.Equal(LANGUGE.BASQUE, saved.SelectedLanguage);
 		Assert.True(saved.MusicIsOn);
 	}
@@ -140,6 +188,7 @@ public class MenuTests : IDisposable
 		FB.Logout();
 		Menu();
 		Game.Tap("AJUSTES");
+		Game.Frame();
 		Assert.Contains("FacebookLabel: LOG IN", Game.ScreenText());
 		Game.Tap("Facebook");
 		Assert.True(FB.IsLoggedIn);
@@ -150,7 +199,8 @@ public class MenuTests : IDisposable
 		Assert.False(FB.IsLoggedIn);
 	}
 
-	// Mode, level and points reach the one GameLoaderData on each visit; Escape goes back to the menu.
+	// Mode, level and points reach the one GameLoaderData on each visit (a championship's type does not stay);
+	// Escape goes back to the menu.
 	[Fact]
 	public void M6_MatchSetUpPutsPointsAndLevelInTheLoaderData()
 	{
@@ -163,6 +213,8 @@ public class MenuTests : IDisposable
 		Assert.Equal("selectCouplePlayerMachMode", Application.loadedLevelName);
 		Assert.Equal(22, Data.pointsToWin);
 		Assert.Equal(IA_TYPES.HARD, Data.iaType);
+		Assert.Equal(GAME_MODE.COUPLE, Data.gameMode);
+		Data.gameType = GAME_TYPE.TOURNAMENT;
 
 		Application.LoadLevel("principalMenu");
 		Game.Frame();
@@ -175,6 +227,7 @@ public class MenuTests : IDisposable
 		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(GameLoaderData)));
 		Assert.Equal(10, Data.pointsToWin);
 		Assert.Equal(IA_TYPES.MEDIUM, Data.iaType);
+		Assert.Equal((GAME_MODE.INDIVIDUAL, GAME_TYPE.SIMPLE_MATCH), (Data.gameMode, Data.gameType));
 	}
 
 	// Buttons and swipes browse (a short swipe does not), the opponent list skips your pick.
@@ -214,19 +267,24 @@ public class MenuTests : IDisposable
 		Taps("Next2", "Next");
 		Game.Run(0.5f);
 		Assert.Contains("Player3Name: Barriola", Game.ScreenText());
-		Taps("Next3", "Next");
+		Game.Tap("Next");
 		Game.Run(0.5f);
-		Assert.Contains("Player4Name: Merino", Game.ScreenText());
+		Assert.Contains("Player4Name: Beroiz", Game.ScreenText());
+		Game.Tap("Next4");
+		Assert.Contains("Player4Name: Olaizola", Game.ScreenText());
 		Game.KeyPress(KeyCode.Escape);
 		Game.Run(0.5f);
-		Taps("Previous3", "Next");
+		Game.Tap("Next3");
+		Assert.Contains("Player3Name: Bengoetxea VI", Game.ScreenText());
+		Game.Tap("Next");
 		Game.Run(0.5f);
-		Taps("Next");
+		Assert.Contains("Player4Name: Jaunarena", Game.ScreenText());
+		Game.Tap("Next");
 		Assert.Equal("setUpFronton", Application.loadedLevelName);
 		Assert.Equal("ALBISU", Data.bluePlayer);
 		Assert.Equal("IRUJO", Data.blueSecondPlayer);
-		Assert.Equal("BARRIOLA", Data.redPlayer);
-		Assert.Equal("BEROIZ", Data.redSecondPlayer);
+		Assert.Equal("BENGOETXEA", Data.redPlayer);
+		Assert.Equal("JAUNARENA", Data.redSecondPlayer);
 	}
 
 	// The first match ever shows the pre-match tutorial, Skip goes on; the next one loads straight away.
@@ -243,18 +301,19 @@ public class MenuTests : IDisposable
 		Assert.Equal("frontonVitoria", Sprite("Background"));
 		Game.Tap("Next");
 		Assert.Equal("VITORIA", Data.frontonName);
+		Game.Frame();
 		Assert.Contains("SkipButtonLabel: Omitir", Game.ScreenText());
-		Game.Tap("SkipButton");
-		Assert.Contains("Loading: " + ESP.LOADING_TEXT, Game.ScreenText());
-		Game.Run(0.5f);
+		Game.Press("SkipButton");
+		Game.Frame();
 		Assert.Equal("SceneDynamic", Application.loadedLevelName);
+		Assert.Contains("Loading: " + ESP.LOADING_TEXT, Game.ScreenText());
+		Game.Release();
 
 		Menu();
 		Taps("PARTIDO", "Next", "Next", "Next", "BARCELONA", "Next");
-		Assert.DoesNotContain("SkipButton", Game.ScreenText());
-		Assert.Contains("Loading: ", Game.ScreenText());
-		Game.Run(0.5f);
 		Assert.Equal("SceneDynamic", Application.loadedLevelName);
+		Assert.Contains("Loading: ", Game.ScreenText());
+		Assert.DoesNotContain("SkipButton", Game.ScreenText());
 		Assert.Equal("BARCELONA", Data.frontonName);
 	}
 
@@ -264,23 +323,140 @@ public class MenuTests : IDisposable
 	{
 		Menu();
 		Game.Tap("TUTORIAL");
-		Assert.Contains(ESP.TUTORIAL_TEXT_ONE, Game.ScreenText());
+		Game.Frame();
+		Assert.Contains(ESP.TUTORIAL_TEXT_ONE.ToUpper(), Game.ScreenText());
 		Game.Swipe(600, 300, 400, 300);
 		Game.Run(1f);
-		Assert.Contains(ESP.TUTORIAL_TEXT_TWO, Game.ScreenText());
+		Assert.Contains(ESP.TUTORIAL_TEXT_TWO.ToUpper(), Game.ScreenText());
 		Assert.Equal("circuloGrande", Sprite("circle2"));
 		Assert.Equal("circuloPequeño", Sprite("circle1"));
 		Game.Swipe(600, 300, 580, 300);
 		Game.Run(1f);
 		Game.KeyPress(KeyCode.S);
 		Game.Run(1f);
-		Assert.Contains(ESP.TUTORIAL_TEXT_THREE, Game.ScreenText());
+		Assert.Contains(ESP.TUTORIAL_TEXT_THREE.ToUpper(), Game.ScreenText());
 		Game.KeyPress(KeyCode.A);
 		Game.Run(1f);
 		Game.Swipe(400, 300, 600, 300);
 		Game.Run(1f);
-		Assert.Contains(ESP.TUTORIAL_TEXT_ONE, Game.ScreenText());
+		Assert.Contains(ESP.TUTORIAL_TEXT_ONE.ToUpper(), Game.ScreenText());
 		Game.Tap("back");
 		Assert.Equal("principalMenu", Application.loadedLevelName);
+	}
+
+	// The hit buttons in the chosen language, only your player's circle; after a point the score bar and the
+	// pop-up show it, then the pop-up goes.
+	[Fact]
+	public void M14_HudShowsLocalizedButtonsAndTheScoreAfterAPoint()
+	{
+		Menu();
+		Taps("AJUSTES", "Ingles", "back");
+		GameStatus status = MatchFromMenus(5);
+		string text = Game.ScreenText();
+		foreach (string label in new[] { "buttonNormalLabel: " + ENG.GAME_BUTTON_NORMAL, "buttonHighLabel: " + ENG.GAME_BUTTON_HIGH,
+			"buttonLowLabel: " + ENG.GAME_BUTTON_LOW, "buttonDoubleLabel: " + ENG.GAME_BUTTON_DOUBLE, "puntuacionBlue: 0\npuntuacionRed: 0" })
+			Assert.Contains(label, text);
+		Assert.Null(GameObject.Find("PointsIndicator"));
+		StateCircleController circle = (StateCircleController)Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(StateCircleController)));
+		Assert.Equal("ALBISU", circle.transform.parent.name);
+		ServeAndLoseAPoint(status);
+		Assert.Contains("puntuacionBlue: 0\npuntuacionRed: 1\n", Game.ScreenText());
+		Assert.Contains("bluePoints: 0\ndash: -\nredPoints: 1\n", Game.ScreenText());
+		Game.Run(3.1f);
+		Assert.Null(GameObject.Find("PointsIndicator"));
+	}
+
+	// Pause by the button or by suspending the app; resume, tutorial and back, restart, exit.
+	[Fact]
+	public void M15_PauseFreezesTimeAndItsButtonsResumeRestartAndExit()
+	{
+		GameStatus status = MatchFromMenus(5);
+		ServeAndLoseAPoint(status);
+		Game.Tap("pauseButton");
+		Assert.Equal(0, Time.timeScale);
+		Assert.False(Stick.isVisible);
+		float time = Time.time;
+		Game.Run(1f);
+		Assert.Equal(time, Time.time);
+		foreach (string label in new[] { "gamePausedLabel: PAUSA", "puntuacionRedScript: 1", "nameBlueScript: ALBISU", "PauseExitLabel: SALIR" })
+			Assert.Contains(label, Game.ScreenText());
+		Game.Tap("PauseContinue");
+		Game.Run(1f);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Time.time > time);
+		Assert.True(Stick.isVisible);
+		Assert.Null(GameObject.Find("menupause(Clone)"));
+
+		StandIn.Suspend(true);
+		Assert.Equal(0, Time.timeScale);
+		Assert.NotNull(GameObject.Find("menupause(Clone)"));
+		Game.Tap("PauseTutorial");
+		Game.Frame();
+		Assert.Contains(ESP.TUTORIAL_TEXT_ONE.ToUpper(), Game.ScreenText());
+		Assert.Null(GameObject.Find("menupause(Clone)"));
+		Game.Tap("back");
+		Game.Frame();
+		Assert.Contains("gamePausedLabel: PAUSA", Game.ScreenText());
+		Assert.Equal(0, Time.timeScale);
+
+		Game.Tap("PauseRestart");
+		Game.Run(0.1f);
+		Assert.Equal("SceneDynamic", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Contains("puntuacionBlue: 0\npuntuacionRed: 0", Game.ScreenText());
+		Game.Tap("pauseButton");
+		Game.Tap("PauseExit");
+		Assert.Equal("principalMenu", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	// A lost singles match: the result and names (no error for the missing partners), play again,
+	// reselect the singles players, back to the menu, where the menu music plays again (M2).
+	[Fact]
+	public void M16_WinMenuPlaysAgainReselectsAndGoesBackToTheMenu()
+	{
+		GameStatus status = MatchFromMenus(1);
+		StringWriter log = new StringWriter();
+		TextWriter output = Console.Out;
+		Console.SetOut(log);
+		try
+		{
+			ServeAndLoseAPoint(status);
+			Assert.True(Until(() => GameObject.Find("winMenu(Clone)") != null, 6));
+			Game.Frame();
+		}
+		finally
+		{
+			Console.SetOut(output);
+		}
+		Assert.DoesNotContain("Exception", log.ToString());
+		Assert.False(GlobalData.Instance.menuMusic.audioSource.isPlaying);
+		foreach (string label in new[] { "puntuacionRedScript: 1", "nameBlueScript: ALBISU", "nameRedScript: BARRIOLA",
+			"WinNextGameLabel: " + ESP.RESULTS_SCENE_PLAY_AGAIN.ToUpper() })
+			Assert.Contains(label, Game.ScreenText());
+		Assert.Equal(0, Time.timeScale);
+		Game.Tap("WinNextGame");
+		Game.Frame();
+		Assert.Equal("SceneDynamic", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
+		status = GameObject.Find("GameController").GetComponent<GameStatus>();
+		Assert.Equal(0, status.redTeamPoints);
+
+		ServeAndLoseAPoint(status);
+		Assert.True(Until(() => GameObject.Find("winMenu(Clone)") != null, 6));
+		Game.Tap("WinReselect");
+		Assert.Equal("selectIndividualPlayerMachMode", Application.loadedLevelName);
+		Game.Run(0.5f);
+		Game.Tap("Next");
+		Game.Run(0.5f);
+		Taps("Next", "Next");
+		Assert.Equal(GAME_MODE.INDIVIDUAL, Data.gameMode);
+		Game.Run(0.5f);
+		ServeAndLoseAPoint(GameObject.Find("GameController").GetComponent<GameStatus>());
+		Assert.True(Until(() => GameObject.Find("winMenu(Clone)") != null, 6));
+		Game.Tap("WinMenu");
+		Assert.Equal("principalMenu", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(GlobalData.Instance.menuMusic.audioSource.isPlaying);
 	}
 }

@@ -11,6 +11,7 @@ public class BotonContinueMenuPause: tk2dButton
 	{
 		menuScript = MenuPause.GetComponent<MenuPause2Script>();
 		menuScript.DissappearMenu();
+		GameObject.Find("FixeStick").GetComponent<MultiJoy>().Pads[0].isVisible = true;
 		BotonPauseScript.visibleInGame = false;
 		Time.timeScale = 1;
 	}

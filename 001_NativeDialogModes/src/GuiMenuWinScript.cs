@@ -38,10 +38,13 @@ public class GuiMenuWinScript : MonoBehaviour {
 		nameBlueScript.Commit();
 		nameRedScript.Commit();
 		
+		if (gameController.blueSecondPlayer != null)
+		{
 		nameBlue2Script.text = gameController.blueSecondPlayer.name;
 		nameRed2Script.text = gameController.redSecondPlayer.name;
 		
 		nameBlue2Script.Commit();
 		nameRed2Script.Commit();
+		}
 	}
 }

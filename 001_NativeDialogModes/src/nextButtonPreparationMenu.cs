@@ -11,6 +11,8 @@ public class nextButtonPreparationMenu : tk2dButton
 		GameObject gameLoader = GameObject.Find("GameLoaderData").gameObject;
 		gameLoader.GetComponent<GameLoaderData>().pointsToWin = menuController.points;
 		gameLoader.GetComponent<GameLoaderData>().iaType = menuController.iADificulty;
+		gameLoader.GetComponent<GameLoaderData>().gameMode = (GAME_MODE)menuController.gameMode;
+		gameLoader.GetComponent<GameLoaderData>().gameType = GAME_TYPE.SIMPLE_MATCH;
 		DontDestroyOnLoad (gameLoader);
 
 		controller.confirmSelection ();
