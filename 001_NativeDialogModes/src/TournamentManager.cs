@@ -54,9 +54,7 @@ public static class TournamentManager
 		if (!File.Exists(TournamentDataPath)) {
 			return new Tournament();
 		}
-		using (StreamReader reader = new StreamReader(TournamentDataPath)) {
-			return (Tournament)new XmlSerializer(typeof(Tournament)).Deserialize(reader);
-		}
+		return ResourceXmlLoader<Tournament>.loadContainerFromPersistent(TournamentDataPath);
 	}
 
 	private static void SaveTournament(Tournament tournament)
