@@ -156,6 +156,10 @@ public static class Match
 		Box(court, "RightOut", "FaultLayer", -17, 10, 20, 13, 30, 60);
 		Box(court, "BackOut", "FaultLayer", -6, 10, 47, 30, 30, 10);
 		Box(court, "FloorStone", "StoneSoundLayer", -5, 0, 20, 10.5f, 0.3f, 42);
+		// The sponsors' banner mesh: ShowAdvert puts each downloaded banner on the material named by its key.
+		Renderer banners = Obj("Banners", court).AddComponent<Renderer>();
+		banners.materials = new[] { new Material { name = "TOP_BANNER" }, new Material { name = "LEFT_BANNER" }, new Material { name = "BOTTOM_BANNER" } };
+		banners.gameObject.AddComponent<ShowAdvert>();
 		GameObject zones = Obj("Hit_Zones", court);
 		for (int i = 0; i < 10; i++)
 			Obj("Zone" + i, zones, -5, 0, 4 * i);

@@ -51,19 +51,15 @@ public class NetworkTests : IDisposable
 		Assert.True(done());
 	}
 
-	// A scene with the court's banner mesh carrying ShowAdvert; the banner widths once two are shown.
+	// The match's court, whose banner mesh carries ShowAdvert; the banner widths once two are shown.
 	static int[] Court(string data)
 	{
 		Game.Start(data);
-		Renderer r = null;
-		StandIn.RegisterScene("court", () =>
-		{
-			r = new GameObject("Banners").AddComponent<Renderer>();
-			r.materials = new[] { "TOP_BANNER", "LEFT_BANNER", "BOTTOM_BANNER" }.Select(n => new Material { name = n + " (Instance)" }).ToArray();
-			r.gameObject.AddComponent<ShowAdvert>();
-		});
-		Application.LoadLevel("court");
-		Until(() => r != null && r.materials.Count(m => m.mainTexture != null) == 2);
+		Application.LoadLevel("empty");
+		Game.Frame();
+		GameObject court = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Frontones/BILBAO"));
+		Renderer r = court.transform.Find("Banners").renderer;
+		Until(() => r.materials.Count(m => m.mainTexture != null) == 2);
 		return r.materials.Select(m => m.mainTexture == null ? 0 : m.mainTexture.width).ToArray();
 	}
 
