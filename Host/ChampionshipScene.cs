@@ -14,22 +14,19 @@ public static class ChampionshipScene
 	//   NEXT (tk2dButton) / NextLabel (tk2dTextMesh)
 	static void Build()
 	{
-		GameObject menu = new GameObject("ChampionshipMenu");
+		GameObject menu = Game.Obj("ChampionshipMenu");
 		ChampionshipSceneController controller = menu.AddComponent<ChampionshipSceneController>();
 		controller.roundLabel = Label(menu, "RoundLabel");
 		controller.frontonLabel = Label(menu, "FrontonLabel");
 		controller.oponentLabel = Label(menu, "OponentLabel");
 
-		GameObject next = new GameObject("NEXT");
-		next.transform.parent = menu.transform;
+		GameObject next = Game.Obj("NEXT", menu);
 		controller.nextButton = next.AddComponent<tk2dButton>();
 		controller.nextButtonLabel = Label(next, "NextLabel");
 	}
 
 	static tk2dTextMesh Label(GameObject parent, string name)
 	{
-		GameObject label = new GameObject(name);
-		label.transform.parent = parent.transform;
-		return label.AddComponent<tk2dTextMesh>();
+		return Game.Obj(name, parent).AddComponent<tk2dTextMesh>();
 	}
 }

@@ -34,6 +34,16 @@ public static class Game
 		Frame();
 	}
 
+	// A scene or prefab object, under parent at a local position.
+	public static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null)
+			go.transform.parent = parent.transform;
+		go.transform.localPosition = new Vector3(x, y, z);
+		return go;
+	}
+
 	public static void Frame()
 	{
 		StandIn.Frame();

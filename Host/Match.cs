@@ -2,6 +2,7 @@
 // data): just the objects the match scripts find by name or are handed in serialized fields, with scene values.
 using System;
 using UnityEngine;
+using static Game;
 
 public static class Match
 {
@@ -72,15 +73,6 @@ public static class Match
 	{
 		asset.name = path.Substring(path.LastIndexOf('/') + 1);
 		StandIn.RegisterResource(path, asset);
-	}
-
-	static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null)
-			go.transform.parent = parent.transform;
-		go.transform.localPosition = new Vector3(x, y, z);
-		return go;
 	}
 
 	static T With<T>(GameObject go) where T : Component

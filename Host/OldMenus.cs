@@ -3,6 +3,7 @@
 // old pause menu (win/lose background, pause and restart buttons) and the end menu sliding in TryAgain and
 // Menu. The old selection screen is Menus' "menuSeleccion".
 using UnityEngine;
+using static Game;
 
 public static class OldMenus
 {
@@ -10,32 +11,23 @@ public static class OldMenus
 
 	static void OldGameMenus()
 	{
-		GameObject controller = Obj("GameController", null, 0);
+		GameObject controller = Obj("GameController");
 		controller.AddComponent<GameStatus>();
 		controller.AddComponent<uiController>();
-		Obj("PauseBackground", controller, 0).AddComponent<GUITexture>();
-		GameObject gameplay = Obj("MenuGameplay", null, 0);
-		gameplay.AddComponent<MenuGameplayScript>().PauseButton = Obj("PauseButton", gameplay, 900);
-		GameObject pause = Obj("MenuPause", null, 0);
+		Obj("PauseBackground", controller).AddComponent<GUITexture>();
+		GameObject gameplay = Obj("MenuGameplay");
+		gameplay.AddComponent<MenuGameplayScript>().PauseButton = Obj("PauseButton", gameplay, y: 900);
+		GameObject pause = Obj("MenuPause");
 		pause.AddComponent<MenuPauseScript>();
 		PauseMenuScript background = pause.AddComponent<PauseMenuScript>();
-		background.backgrownd_win = Obj("BackgroundWin", pause, 0);
-		background.backgrownd_lose = Obj("BackgroundLose", pause, 0);
-		Obj("Pause", pause, 0).AddComponent<ButtonsMenuPause2Script>().MenuPause = pause;
-		Obj("Restart", pause, 0).AddComponent<BotonRestartMenuPause>().MenuGameplay = gameplay;
-		GameObject end = Obj("MenuFinalizar", null, 0);
+		background.backgrownd_win = Obj("BackgroundWin", pause);
+		background.backgrownd_lose = Obj("BackgroundLose", pause);
+		Obj("Pause", pause).AddComponent<ButtonsMenuPause2Script>().MenuPause = pause;
+		Obj("Restart", pause).AddComponent<BotonRestartMenuPause>().MenuGameplay = gameplay;
+		GameObject end = Obj("MenuFinalizar");
 		MenuFinalizarScript slide = end.AddComponent<MenuFinalizarScript>();
-		slide.TryAgain = Obj("TryAgain", end, 1000);
-		slide.MenuButton = Obj("Menu", end, -1000);
+		slide.TryAgain = Obj("TryAgain", end, y: 1000);
+		slide.MenuButton = Obj("Menu", end, y: -1000);
 		slide.MenuButton.AddComponent<BotonMenuMenuFinalizar>();
-	}
-
-	static GameObject Obj(string name, GameObject parent, float y)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null)
-			go.transform.parent = parent.transform;
-		go.transform.localPosition = new Vector3(0f, y, 0f);
-		return go;
 	}
 }
