@@ -247,7 +247,7 @@ public class MenuTests : IDisposable
 		Game.Tap("Next");
 		Game.Run(0.5f);
 		Assert.Contains("Player2Name: Albisu", Game.ScreenText());
-		Game.Tap("Next2");
+		Game.Swipe(600, 300, 400, 300);
 		Assert.Contains("Player2Name: Bengoetxea VI", Game.ScreenText());
 		Game.Tap("Next");
 		Assert.Equal("setUpFronton", Application.loadedLevelName);
@@ -270,7 +270,7 @@ public class MenuTests : IDisposable
 		Game.Tap("Next");
 		Game.Run(0.5f);
 		Assert.Contains("Player4Name: Beroiz", Game.ScreenText());
-		Game.Tap("Next4");
+		Game.Swipe(600, 300, 400, 300);
 		Assert.Contains("Player4Name: Olaizola", Game.ScreenText());
 		Game.KeyPress(KeyCode.Escape);
 		Game.Run(0.5f);
@@ -389,7 +389,8 @@ public class MenuTests : IDisposable
 
 		StandIn.Suspend(true);
 		Assert.Equal(0, Time.timeScale);
-		Assert.NotNull(GameObject.Find("menupause(Clone)"));
+		Game.Tap("pauseButton");
+		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(GuiMenuPauseScript)));
 		Game.Tap("PauseTutorial");
 		Game.Frame();
 		Assert.Contains(ESP.TUTORIAL_TEXT_ONE.ToUpper(), Game.ScreenText());

@@ -12,7 +12,7 @@ public class TouchDeetectionHUD4CoupleMachMenu : MonoBehaviour {
     private bool stateIsChanging = false;
 
     void Update() {
-        if (Input.touchCount > 0) {
+        if (Input.touchCount > 0 && controller.player3D != null) {
             foreach(Touch touc in Input.touches) {
                 switch (touc.phase) {
                     case TouchPhase.Began:
@@ -73,7 +73,7 @@ public class TouchDetectionHUD1CoupleMachMenu : MonoBehaviour {
     private bool stateIsChanging = false;
 
     void Update() {
-        if (Input.touchCount > 0) {
+        if (Input.touchCount > 0 && controller.player3D != null) {
             foreach(Touch touc in Input.touches) {
                 switch (touc.phase) {
                     case TouchPhase.Began:
@@ -133,7 +133,7 @@ public class TouchDetectionHUD2coupleMachMenu : MonoBehaviour {
     private bool stateIsChanging = false;
 
     void Update() {
-        if (Input.touchCount > 0) {
+        if (Input.touchCount > 0 && controller.player3D != null) {
             foreach(Touch touc in Input.touches) {
                 switch (touc.phase) {
                     case TouchPhase.Began:
@@ -193,7 +193,7 @@ public class TouchDetectionHUD3CoupleMachMenu : MonoBehaviour {
     private bool stateIsChanging = false;
 
     void Update() {
-        if (Input.touchCount > 0) {
+        if (Input.touchCount > 0 && controller.player3D != null) {
             foreach(Touch touc in Input.touches) {
                 switch (touc.phase) {
                     case TouchPhase.Began:

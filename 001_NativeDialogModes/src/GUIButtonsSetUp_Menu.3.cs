@@ -13,7 +13,7 @@ public class TouchDetectionHUD1CoupleChampion : tk2dButton {
 
     void Update() {
         base.Update();
-        if (Input.touchCount > 0) {
+        if (Input.touchCount > 0 && controller.player3D != null) {
             foreach(Touch touc in Input.touches) {
                 switch (touc.phase) {
                     case TouchPhase.Began:
@@ -74,7 +74,7 @@ public class TouchDetectionHUD2CoupleChampion : tk2dButton {
 
     void Update() {
         base.Update();
-        if (Input.touchCount > 0) {
+        if (Input.touchCount > 0 && controller.player3D != null) {
             foreach(Touch touc in Input.touches) {
                 switch (touc.phase) {
                     case TouchPhase.Began:

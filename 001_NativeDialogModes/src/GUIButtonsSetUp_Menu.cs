@@ -12,7 +12,7 @@ public class TouchDetectionHUD1IndividualMach : MonoBehaviour {
     private bool stateIsChanging = false;
 
     void Update() {
-        if (Input.touchCount > 0) {
+        if (Input.touchCount > 0 && controller.player3D != null) {
             foreach(Touch touc in Input.touches) {
                 switch (touc.phase) {
                     case TouchPhase.Began:
@@ -74,7 +74,7 @@ public class TouchDetectionHUD2IndividualMach : MonoBehaviour {
     private bool stateIsChanging = false;
 
     void Update() {
-        if (Input.touchCount > 0) {
+        if (Input.touchCount > 0 && controller.player3D != null) {
             foreach(Touch touc in Input.touches) {
                 switch (touc.phase) {
                     case TouchPhase.Began:
@@ -138,7 +138,7 @@ public class TouchDetectionIndividualChampionship : MonoBehaviour {
     void Start() {}
 
     void Update() {
-        if (Input.touchCount > 0) {
+        if (Input.touchCount > 0 && controller.player3D != null) {
             foreach(Touch touc in Input.touches) {
                 switch (touc.phase) {
                     case TouchPhase.Began:

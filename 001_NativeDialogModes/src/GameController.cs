@@ -101,6 +101,7 @@ public class GameController : MonoBehaviour
 		if(gameState == GAME_STATE.STARTED && Time.timeScale == 1.0f){
 			joystick.isVisible = false;
 			Time.timeScale = 0.0f;
+			BotonPauseScript.visibleInGame = true;
 			Object.Instantiate(Resources.Load("prefabs/menu/menupause"));
 		}
 	}
