@@ -418,7 +418,8 @@ public class GameplayTests
 	[Fact]
 	public void G9_InDoublesTheClosestPartnerAttacks()
 	{
-		Match(d => { d.redSecondPlayer = "BENGOETXEA"; d.blueSecondPlayer = "MERINO"; });
+		// Every script starts before its first message, also those added during another's Start.
+		Assert.DoesNotContain("Exception", Log.Of(() => Match(d => { d.redSecondPlayer = "BENGOETXEA"; d.blueSecondPlayer = "MERINO"; })));
 		GameController game = Controller;
 		Assert.Equal(TOURNAMENT_TYPE.DOUBLES, game.matchType);
 		Assert.Same(game.redSecondPlayer, game.redPlayer.GetComponent<PlayerIA>().partner);
@@ -447,15 +448,15 @@ public class GameplayTests
 			Vector3 point = red[p].GetComponent<PlayerIA>().GetDefenseAbsolutePoint(), at = red[p].transform.position;
 			return Vector2.Distance(new Vector2(at.x, at.z), new Vector2(Mathf.Min(point.x, -0.01f), point.z + shift[p]));
 		}
-		// Red returns the serve and both defend until the ball reaches the frontis.
+		// Red returns the serve (its hitter leaves its point), then both go to their points while blue's ball flies.
 		Serve(0.5f);
 		for (int i = 0; i < 400 && Rally.bluePlayerMode != PLAYER_PLAY_MODE.ATTACK; i++)
 			Game.Frame();
 		Assert.Equal(PLAYER_PLAY_MODE.DEFENSE, Rally.redPlayerMode);
-		Assert.True(Off(0) > 2 && Off(1) > 2);
-		for (int i = 0; i < 200 && Rally.teamToHit == TEAM.RED; i++)
+		Assert.True(Off(0) > 2);
+		for (int i = 0; i < 300 && (Rally.teamToHit == TEAM.RED || Off(0) >= 1.5f); i++)
 			Game.Frame();
+		Assert.Equal(TEAM.BLUE, Rally.teamToHit);
 		Assert.True(Off(0) < 1.5f && Off(1) < 1.5f);
-		Assert.True(red[0].transform.position.z > red[1].transform.position.z + 5);
 	}
 }

@@ -61,7 +61,7 @@ public class MenuTests : IDisposable
 		Game.Tap("Next");
 		Data.pointsToWin = points;
 		Game.Tap("Next");
-		Game.Run(0.1f);
+		Game.Run(1.1f);
 		return GameObject.Find("GameController").GetComponent<GameStatus>();
 	}
 
@@ -304,16 +304,19 @@ public class MenuTests : IDisposable
 		Game.Frame();
 		Assert.Contains("SkipButtonLabel: Omitir", Game.ScreenText());
 		Game.Press("SkipButton");
-		Game.Frame();
+		Game.Run(0.5f);
+		Assert.Equal("setUpFronton", Application.loadedLevelName);
+		Assert.Matches("Advice: [^\n]+\nLoading: " + ESP.LOADING_TEXT, Game.ScreenText());
+		Game.Run(0.6f);
 		Assert.Equal("SceneDynamic", Application.loadedLevelName);
-		Assert.Contains("Loading: " + ESP.LOADING_TEXT, Game.ScreenText());
 		Game.Release();
 
 		Menu();
 		Taps("PARTIDO", "Next", "Next", "Next", "BARCELONA", "Next");
-		Assert.Equal("SceneDynamic", Application.loadedLevelName);
 		Assert.Contains("Loading: ", Game.ScreenText());
 		Assert.DoesNotContain("SkipButton", Game.ScreenText());
+		Game.Run(1f);
+		Assert.Equal("SceneDynamic", Application.loadedLevelName);
 		Assert.Equal("BARCELONA", Data.frontonName);
 	}
 
@@ -401,7 +404,7 @@ public class MenuTests : IDisposable
 		Assert.Equal(0, Time.timeScale);
 
 		Game.Tap("PauseRestart");
-		Game.Run(0.1f);
+		Game.Run(1.1f);
 		Assert.Equal("SceneDynamic", Application.loadedLevelName);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("puntuacionBlue: 0\npuntuacionRed: 0", Game.ScreenText());
@@ -417,20 +420,12 @@ public class MenuTests : IDisposable
 	public void M16_WinMenuPlaysAgainReselectsAndGoesBackToTheMenu()
 	{
 		GameStatus status = MatchFromMenus(1);
-		StringWriter log = new StringWriter();
-		TextWriter output = Console.Out;
-		Console.SetOut(log);
-		try
+		Assert.DoesNotContain("Exception", Log.Of(() =>
 		{
 			ServeAndLoseAPoint(status);
 			Assert.True(Until(() => GameObject.Find("winMenu(Clone)") != null, 6));
 			Game.Frame();
-		}
-		finally
-		{
-			Console.SetOut(output);
-		}
-		Assert.DoesNotContain("Exception", log.ToString());
+		}));
 		Assert.False(GlobalData.Instance.menuMusic.audioSource.isPlaying);
 		foreach (string label in new[] { "puntuacionRedScript: 1", "nameBlueScript: ALBISU", "nameRedScript: BARRIOLA",
 			"WinNextGameLabel: " + ESP.RESULTS_SCENE_PLAY_AGAIN.ToUpper() })
@@ -452,7 +447,7 @@ public class MenuTests : IDisposable
 		Game.Run(0.5f);
 		Taps("Next", "Next");
 		Assert.Equal(GAME_MODE.INDIVIDUAL, Data.gameMode);
-		Game.Run(0.5f);
+		Game.Run(1.1f);
 		ServeAndLoseAPoint(GameObject.Find("GameController").GetComponent<GameStatus>());
 		Assert.True(Until(() => GameObject.Find("winMenu(Clone)") != null, 6));
 		Game.Tap("WinMenu");

@@ -1,5 +1,6 @@
 // Stand-in for the Unity 4 engine (UnityEngine): Application; scene loads are carried out by StandIn at the end of
-// the frame, Quit and OpenURL are recorded, the data folder and the platform are set by the host.
+// the frame (an asynchronous one after StandIn.AsyncLoadSeconds), Quit and OpenURL are recorded, the data folder and
+// the platform are set by the host.
 using System.IO;
 
 namespace UnityEngine
@@ -28,9 +29,8 @@ namespace UnityEngine
 		}
 		public static AsyncOperation LoadLevelAsync(string levelName)
 		{
-			var op = new AsyncOperation();
+			var op = new AsyncOperation { level = levelName, readyAt = Time.realClock + StandIn.AsyncLoadSeconds };
 			StandIn.pendingOperations.Add(op);
-			LoadLevel(levelName);
 			return op;
 		}
 

@@ -20,6 +20,8 @@ namespace UnityEngine
 	{
 		public bool isDone { get; internal set; }
 		public float progress { get { return isDone ? 1 : 0; } }
+		internal string level;
+		internal double readyAt;
 	}
 
 	public sealed class Coroutine : YieldInstruction

@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		// World
 
-		// Everything goes except PersistentDataPath, HostRedirects and FrameStep.
+		// Everything goes except PersistentDataPath, HostRedirects, FrameStep and AsyncLoadSeconds.
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.ToArray()) DestroyNow(go, false);
@@ -48,6 +48,8 @@ namespace UnityEngine
 
 		public static string PersistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "UnityStandIn");
 		public static float FrameStep = 0.02f;
+		// How long an asynchronous scene load takes, as the loading screens show it.
+		public static float AsyncLoadSeconds = 1f;
 
 		public static void Frame()
 		{
@@ -63,8 +65,10 @@ namespace UnityEngine
 			nextPress = null;
 			nextRelease = false;
 
-			foreach (MonoBehaviour b in Behaviours())
-				if (Live(b) && !b.started) { b.started = true; Send(b, "Start"); }
+			// As in the engine, a script added during a Start also starts before the first Update.
+			for (MonoBehaviour[] fresh; (fresh = Behaviours().Where(b => Live(b) && !b.started).ToArray()).Length > 0;)
+				foreach (MonoBehaviour b in fresh)
+					if (Live(b) && !b.started) { b.started = true; Send(b, "Start"); }
 			if (Time.timeScale > 0)
 			{
 				SendAll("FixedUpdate", null, true);
@@ -83,6 +87,8 @@ namespace UnityEngine
 				destroyQueue.RemoveAt(0);
 				DestroyNow(o, true);
 			}
+			AsyncOperation ready = pendingOperations.FirstOrDefault(op => op.readyAt <= Time.realClock + 1e-6);
+			if (pendingLevel == null && ready != null) pendingLevel = ready.level;
 			if (pendingLevel != null)
 			{
 				string name = pendingLevel;
