@@ -187,6 +187,7 @@ public static class Match
 			Obj(mark).AddComponent<Renderer>();
 
 		GameObject rear = Obj("CameraTrasera", null, -5, 4, 40);
+		rear.transform.rotation = Quaternion.Euler(15, 180, 0);
 		rear.AddComponent<Camera>();
 		CameraFocusSystem focus = rear.AddComponent<CameraFocusSystem>();
 		focus.MAX_Z_DISTANCE_BACK = 38;
@@ -203,6 +204,10 @@ public static class Match
 		Obj("CROWD", null, -14, 0, 20);
 
 		GameObject hud = Obj("MenuInGame");
+		// The HUD's own 2D camera.
+		Camera hudCamera = Obj("HUDCamera", hud).AddComponent<Camera>();
+		hudCamera.orthographic = true;
+		hudCamera.gameObject.AddComponent<PixelPerfectCamera>();
 		FirstServiceBar bar = Obj("ServiceBar", hud).AddComponent<FirstServiceBar>();
 		bar.marker = With<Renderer>(Obj("ServiceBarMarker", bar.gameObject)).transform;
 		GuiMenuInGameScript score = Obj("GUI_scorebar", hud).AddComponent<GuiMenuInGameScript>();

@@ -389,8 +389,10 @@ public class GameplayTests
 		Transform camera = GameObject.Find("CameraTrasera").transform;
 		Assert.True(camera.gameObject.activeInHierarchy);
 		Game.Run(3);
-		// Behind the deepest player (red, z 26): 6.5 m further back.
+		// Behind the deepest player (red, z 26): 6.5 m further back, facing the frontis; the HUD's 2D camera is pixel perfect.
 		Assert.InRange(camera.position.z, 32f, 33f);
+		Assert.True((camera.rotation * Vector3.forward).z < -0.9f);
+		Assert.Equal(640, GameObject.Find("MenuInGame/HUDCamera").GetComponent<Camera>().orthographicSize);
 		// A quick second tap leaves the bar low: a fault, red's point and the match; the camera goes to red.
 		Serve(0);
 		Game.Run(7);
