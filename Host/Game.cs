@@ -1,6 +1,7 @@
 // Does Unity's part for the game: sets the device up (data folder, screen, layers, build order),
 // registers the scenes and assets, runs frames at the fixed step and passes the player's input.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -8,17 +9,19 @@ using UnityEngine;
 public static class Game
 {
 	// Build order: the splash first, SceneDynamic at 2 (MainMenuMusicLoader tests level 2), then
-	// the rest of GlobalConstants' scene names and the scene of the old selection screen.
+	// the rest of GlobalConstants' scene names and the scenes of the old selection screen and in-game menus.
 	public static readonly string[] Scenes = {
 		"splashDallaRia", "principalMenu", "SceneDynamic", "splashPulsar", "splash", "Tutorial",
 		"SettingsMenu", "Credits", "gameSetUpMenu", "gameSetUpMenu2", "selectIndividualPlayerMachMode",
 		"selectIndividualPlayerChampionshipMode", "selectCouplePlayerMachMode",
-		"selectCouplePlayerChampionshipMode", "ChampionshipScene", "setUpFronton", "menuSeleccion"
+		"selectCouplePlayerChampionshipMode", "ChampionshipScene", "setUpFronton", "menuSeleccion", "oldGameMenus"
 	};
 
 	public static void Start(string dataPath)
 	{
 		StandIn.Reset();
+		held = null;
+		touches.Clear();
 		StandIn.PersistentDataPath = dataPath ?? Path.Combine(
 			Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".pelota");
 		StandIn.SetScreen(1280, 720);
@@ -44,10 +47,46 @@ public static class Game
 		return go;
 	}
 
+	// The touches of the next frame: the one-frame fingers of taps and swipes, and the finger held down.
+	static readonly List<Touch> touches = new List<Touch>();
+	static Touch? held;
+
 	public static void Frame()
 	{
+		if (held != null)
+			touches.Add(held.Value);
+		StandIn.SetTouches(touches.ToArray());
+		touches.Clear();
 		StandIn.Frame();
 		Contacts.Check();
+		if (held != null)
+			held = held.Value.phase == TouchPhase.Ended ? (Touch?)null : Stay(held.Value, held.Value.position, TouchPhase.Stationary);
+	}
+
+	static Touch Stay(Touch finger, Vector2 position, TouchPhase phase)
+	{
+		finger.deltaPosition = position - finger.position;
+		finger.position = position;
+		finger.phase = phase;
+		return finger;
+	}
+
+	// A finger (id 1) goes down at a screen point, or moves there while down, and stays down across frames.
+	public static void FingerAt(float x, float y)
+	{
+		Vector2 p = new Vector2(x, y);
+		held = held == null ? new Touch { fingerId = 1, position = p, phase = TouchPhase.Began, tapCount = 1 }
+			: Stay(held.Value, p, TouchPhase.Moved);
+		Frame();
+	}
+
+	// The held finger lifts.
+	public static void Lift()
+	{
+		if (held == null)
+			return;
+		held = Stay(held.Value, held.Value.position, TouchPhase.Ended);
+		Frame();
 	}
 
 	public static void Run(float seconds)
@@ -109,7 +148,7 @@ public static class Game
 
 	private static void Finger(float x, float y, TouchPhase phase, int taps)
 	{
-		StandIn.SetTouches(new Touch { fingerId = 0, position = new Vector2(x, y), phase = phase, tapCount = taps });
+		touches.Add(new Touch { fingerId = 0, position = new Vector2(x, y), phase = phase, tapCount = taps });
 		Frame();
 	}
 
@@ -129,13 +168,24 @@ public static class Game
 		StandIn.SetAxis("Vertical2", y);
 	}
 
-	// The loaded scene, then the committed text of every active text mesh.
+	// The loaded scene, then the committed text of every active text mesh; in a match also the ball's and each
+	// player's position and the texture on each of the court's banner materials.
 	public static string ScreenText()
 	{
 		StringBuilder s = new StringBuilder("[" + Application.loadedLevelName + "]\n");
 		foreach (tk2dTextMesh mesh in UnityEngine.Object.FindObjectsOfType(typeof(tk2dTextMesh)))
 			if (mesh.gameObject.activeInHierarchy && !string.IsNullOrEmpty(mesh.committedText))
 				s.Append(mesh.gameObject.name).Append(": ").Append(mesh.committedText).Append('\n');
+		GameObject ball = GameObject.Find("Ball");
+		if (ball != null)
+			s.Append("Ball at ").Append(ball.transform.position).Append('\n');
+		foreach (PlayerController player in UnityEngine.Object.FindObjectsOfType(typeof(PlayerController)))
+			s.Append("Player ").Append(player.name).Append(" at ").Append(player.transform.position).Append('\n');
+		GameObject banners = GameObject.Find("Banners");
+		if (banners != null)
+			foreach (Material m in banners.renderer.materials)
+				s.Append("Banner ").Append(m.name).Append(": ").Append(m.mainTexture == null ? "none"
+					: ("texture " + m.mainTexture.name).Trim() + " " + m.mainTexture.width + "x" + m.mainTexture.height).Append('\n');
 		return s.ToString();
 	}
 }

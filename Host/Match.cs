@@ -226,7 +226,7 @@ public static class Match
 		points.dash = Text(points.gameObject, "dash", "-").gameObject;
 		points.redPoints = Text(points.gameObject, "redPoints");
 		MultiJoy stick = Obj("FixeStick").AddComponent<MultiJoy>();
-		stick.Pads = new[] { new JoyPad { isFixedPosition = true } };
+		stick.Pads = new[] { new JoyPad { isFixedPosition = true, ScreenAlign = AlignPoint.BottomLeft } };
 
 		GameObject controller = Obj("GameController");
 		controller.AddComponent<GameStatus>();

@@ -300,6 +300,25 @@ public class GameplayTests
 		Assert.Contains(Human.GetComponentsInChildren<AudioPlaying>(), a => a.audioSource.clip.name.StartsWith("ZAPATILLAS") && a.audioSource.isPlaying);
 	}
 
+	// On a phone the fixed pad (bottom left) moves the player while a finger holds it dragged up, then right.
+	[Fact]
+	public void G14_AHeldDragOnThePadRunsThePlayerOnAPhone()
+	{
+		Match(d => Application.platform = RuntimePlatform.Android);
+		Serve(0.5f);
+		Game.Run(1.5f);
+		Vector3 start = Human.transform.position;
+		Game.FingerAt(150, 150);
+		Game.FingerAt(150, 300);
+		Game.Run(0.5f);
+		Assert.True(Human.transform.position.z < start.z - 1.5f);
+		Assert.InRange(Human.transform.eulerAngles.y, 175f, 185f);
+		Game.FingerAt(300, 150);
+		Game.Run(0.5f);
+		Assert.True(Human.transform.position.x < start.x - 1.5f);
+		Game.Lift();
+	}
+
 	[Fact]
 	public void G6_TheFrontisGivesTheTurnAndMarksTheBounce()
 	{

@@ -109,8 +109,11 @@ public class NetworkTests : IDisposable
 
 		Game.Tap("ShareTwitter");
 		Assert.True(shown("TwitterFeed") && shown("ShareFacebook") && !shown("ShareTwitter"));
+		// What the player types, cut at the tweet's 140 characters.
+		GUI.TypedText = "Won " + new string('!', 200);
+		Game.Frame();
 		Game.Tap("TwitterFeedPost");
-		Assert.Equal("#videojuegoFronton", SPTwitter.Posts.Skip(tweets).Single());
+		Assert.Equal("Won " + new string('!', 136), SPTwitter.Posts.Skip(tweets).Single());
 		Assert.True(!shown("TwitterFeed") && shown("ShareFacebook") && !shown("ShareTwitter"));
 
 		Game.Tap("ShareFacebook");

@@ -1,5 +1,6 @@
 // Stand-in for the Unity 4 engine (UnityEngine) immediate-mode GUI: GUI, GUILayout, GUIStyle, GUIStyleState.
-// Nothing is drawn; text fields give back their text and buttons are not pressed unless the host says so.
+// Nothing is drawn; text fields give back their text unless the host types into them, and buttons are not pressed
+// unless the host says so.
 namespace UnityEngine
 {
 	public static class GUI
@@ -7,7 +8,16 @@ namespace UnityEngine
 		public static Color color { get; set; } = Color.white;
 		public static void Label(Rect position, string text) { }
 		public static void DrawTexture(Rect position, Texture image) { }
-		public static string TextArea(Rect position, string text, int maxLength) { return text; }
+		// set by the host: what the player types; the next text area drawn takes it (cut at its maxLength), once
+		public static string TypedText;
+
+		public static string TextArea(Rect position, string text, int maxLength)
+		{
+			if (TypedText == null) return text;
+			text = TypedText.Length > maxLength ? TypedText.Substring(0, maxLength) : TypedText;
+			TypedText = null;
+			return text;
+		}
 	}
 
 	public sealed class GUILayoutOption { }
