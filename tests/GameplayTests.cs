@@ -235,7 +235,8 @@ public class GameplayTests
 				Assert.Equal(((float)hit[3] - 0.775f + 4.905f * t * t) / t, ball.velocity.y, 2);
 				Assert.Equal((float)hit[4], ball.velocity.x, 2);
 				Assert.Equal(StateCircleController.CIRCLE_HIT_STATE.GREEN, circle.circleState);
-				Assert.Equal(vz, (arrow.rotation * Vector3.forward).z / (arrow.rotation * Vector3.forward).y, 2);
+				// Turned in the player's frame (facing the frontis), the arrow points where the ball goes.
+				Assert.Equal(-vz, (arrow.rotation * Vector3.forward).z / (arrow.rotation * Vector3.forward).y, 2);
 				Game.Run(0.3f);
 			}
 

@@ -1,6 +1,7 @@
 /*
  * The arrow under a player ("DirectionArrow") that shows where a hit will send the ball: shown or
- * hidden with its renderers, and turned to look along the direction the hit controller gives.
+ * hidden with its renderers, and turned to look along the direction the hit controller gives, which is
+ * in the player's own frame.
  */
 using UnityEngine;
 
@@ -13,6 +14,6 @@ public class DirectionArrowController : MonoBehaviour {
 	}
 
 	public void SetRotation (Vector3 direction) {
-		transform.rotation = Quaternion.LookRotation(direction);
+		transform.localRotation = Quaternion.LookRotation(direction);
 	}
 }
