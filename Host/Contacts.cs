@@ -1,7 +1,8 @@
 // Stands in for the physics engine's contacts, from plain geometry: the ball (a sphere) against the court's
 // boxes (frontis, left wall and floor bounce it and report OnCollisionExit with the relative velocity; fault and
 // sound zones are triggers), the ball within a player's reach (the reach detector's sphere) and a player's body
-// within the ball's hit zone box (turned about y). Trigger messages also reach the parent player, as on a compound body.
+// within the ball's hit zone box (turned about y) or a bad-hit zone of the court. Trigger messages also reach the
+// parent player, as on a compound body.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -36,9 +37,9 @@ public static class Contacts
 					if ((p - go.transform.position).magnitude <= go.transform.localScale.x / 2)
 						now.Add((go, ball));
 				}
-				else if (layer == "PrepareHitLayer")
+				else if (layer == "PrepareHitLayer" || layer == "BadHitZoneLayer")
 				{
-					Transform box = go.transform.parent ?? go.transform;
+					Transform box = layer == "BadHitZoneLayer" ? go.transform : go.transform.parent ?? go.transform;
 					foreach (PlayerController player in UnityEngine.Object.FindObjectsOfType(typeof(PlayerController)))
 						if (Inside(player.transform.position, box, BodyRadius, true))
 							now.Add((player.gameObject, go));

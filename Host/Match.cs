@@ -148,6 +148,9 @@ public static class Match
 		Box(court, "RightOut", "FaultLayer", -17, 10, 20, 13, 30, 60);
 		Box(court, "BackOut", "FaultLayer", -6, 10, 47, 30, 30, 10);
 		Box(court, "FloorStone", "StoneSoundLayer", -5, 0, 20, 10.5f, 0.3f, 42);
+		// Where a hit is awkward: tight against the left wall and against the back.
+		Box(court, "BadHitZoneWall", "BadHitZoneLayer", -0.5f, 1, 21, 1, 2, 42);
+		Box(court, "BadHitZoneBack", "BadHitZoneLayer", -5, 1, 41.5f, 10.5f, 2, 1);
 		// The sponsors' banner mesh: ShowAdvert puts each downloaded banner on the material named by its key.
 		Renderer banners = Obj("Banners", court).AddComponent<Renderer>();
 		banners.materials = new[] { new Material { name = "TOP_BANNER" }, new Material { name = "LEFT_BANNER" }, new Material { name = "BOTTOM_BANNER" } };

@@ -240,6 +240,12 @@ public class GameplayTests
 				Game.Run(0.3f);
 			}
 
+		// Tight against the left wall, a bad-hit zone: the zone's penalty makes a high accuracy (green) normal.
+		Incoming(-0.8f, 12);
+		Game.Tap("buttonNormal");
+		Assert.Equal(StateCircleController.CIRCLE_HIT_STATE.ORANGE, circle.circleState);
+		Game.Run(0.3f);
+
 		// Far back, a low shot off the wrong hand rolls a LOW accuracy: a bad hit, and the point goes to red.
 		Incoming(-6, 38, 0.5f);
 		Game.Tap("buttonLow");
