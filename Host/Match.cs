@@ -1,6 +1,7 @@
 // Stands in for the "SceneDynamic" scene and the match assets of Resources (the editor's scene and prefab
 // data): just the objects the match scripts find by name or are handed in serialized fields, with scene values.
 using System;
+using System.Reflection;
 using UnityEngine;
 using static Game;
 
@@ -46,6 +47,12 @@ public static class Match
 				Asset("Lightmaps/" + court + "/LightmapNear-" + i, new Texture2D(1, 1));
 			}
 		}
+		foreach (string crowd in Enum.GetNames(typeof(CrowdAnimator).GetNestedType("CROWD", BindingFlags.NonPublic)))
+			for (int i = 0; i < 3; i++)
+			{
+				Asset("2dGraphics/Gameplay/Crowd/" + crowd + "/front_" + crowd + i, new Sprite());
+				Asset("2dGraphics/Gameplay/Crowd/" + crowd + "/rear_" + crowd + i, new Sprite());
+			}
 		StandIn.Prefab("Prefabs/Data/GameLoaderData", () =>
 		{
 			GameLoaderData data = Obj("GameLoaderData").AddComponent<GameLoaderData>();
@@ -203,7 +210,9 @@ public static class Match
 		iTweenPath.Register("UpPath", new[] { new Vector3(-8, 3, 10), new Vector3(-6, 10, 25), new Vector3(-5, 12, 40) });
 		Obj("MidFronton", null, -5, 2, 5);
 		Obj("CrowdSoundPosition", null, -14, 3, 20);
-		Obj("CROWD", null, -14, 0, 20);
+		GameObject crowd = Obj("CROWD", null, -14, 0, 20);
+		for (int i = 0; i < 3; i++)
+			Spectator(crowd, i);
 
 		GameObject hud = Obj("MenuInGame");
 		FirstServiceBar bar = Obj("ServiceBar", hud).AddComponent<FirstServiceBar>();
@@ -232,6 +241,19 @@ public static class Match
 		game.ball = ball;
 		game.pointsIndicator = points.gameObject;
 		game.gameRestartDelay = 0.5f;
+	}
+
+	// A spectator: front and rear sprites that CrowdAnimator flips, and the clips scriptCrowd plays on its Animation.
+	static void Spectator(GameObject crowd, int i)
+	{
+		GameObject go = Obj("Spectator" + i, crowd, 0, 0, 4 * (i - 1));
+		go.AddComponent<CrowdAnimator>();
+		With<SpriteRenderer>(Obj("spriteFront", go));
+		With<SpriteRenderer>(Obj("spriteRear", go));
+		Animation animation = go.AddComponent<Animation>();
+		foreach (string clip in new[] { "applause", "applause2", "celebration", "celebration2", "celebration3", "idle" })
+			animation.AddClip(new AnimationClip { length = 2f }, clip);
+		go.AddComponent<scriptCrowd>();
 	}
 
 	static tk2dTextMesh HitButton(GameObject hud, string name)

@@ -420,6 +420,28 @@ public class GameplayTests
 		for (int i = 0; i < 200 && Rally.ballState != BALL_STATE.FLIGHT_TO_PLAYER; i++)
 			Game.Frame();
 		Assert.Empty(Ball.GetComponentsInChildren<AudioPlaying>());
+
+		// Holding 0, then 9, the spectators applaud, then celebrate; meanwhile their sprites change.
+		Transform crowd = GameObject.Find("CROWD").transform;
+		HashSet<string> seen = new HashSet<string>();
+		foreach (KeyCode key in new[] { KeyCode.Alpha0, KeyCode.Alpha9 })
+		{
+			Game.Key(key, true);
+			for (int i = 0; i < 250; i++)
+			{
+				Game.Frame();
+				foreach (Animation a in crowd.GetComponentsInChildren<Animation>())
+					foreach (string clip in new[] { "applause", "applause2", "celebration", "celebration2", "celebration3" })
+						if (a.IsPlaying(clip))
+							seen.Add(clip);
+				foreach (SpriteRenderer sprite in crowd.GetComponentsInChildren<SpriteRenderer>())
+					seen.Add(sprite.sprite.name);
+			}
+			Game.Key(key, false);
+		}
+		Assert.Contains(seen, n => n.StartsWith("applause"));
+		Assert.Contains(seen, n => n.StartsWith("celebration"));
+		Assert.Contains(seen, n => n.StartsWith("front_") && !n.EndsWith("0"));
 	}
 
 	[Fact]
@@ -460,8 +482,10 @@ public class GameplayTests
 			Game.Frame();
 		Assert.Equal(PLAYER_PLAY_MODE.DEFENSE, Rally.redPlayerMode);
 		Assert.True(Off(0) > 2 && Off(1) > 2);
+		// Half a second after the frontis, as the ball comes back, both stand at their points.
 		for (int i = 0; i < 200 && Rally.teamToHit == TEAM.RED; i++)
 			Game.Frame();
+		Game.Run(0.5f);
 		Assert.True(Off(0) < 1.5f && Off(1) < 1.5f);
 		Assert.True(red[0].transform.position.z > red[1].transform.position.z + 5);
 	}

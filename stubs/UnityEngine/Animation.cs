@@ -1,5 +1,6 @@
 // Stand-in for the Unity 4 engine (UnityEngine) animation classes: Animator (Mecanim) and the legacy Animation.
-// No animation runs: they keep parameters and the state or clip last played; the host plays states by name.
+// No animation runs: they keep parameters and the state or clip last played; the host plays states by name and
+// gives the legacy Animation its clips.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -50,14 +51,28 @@ namespace UnityEngine
 		}
 	}
 
+	public class AnimationClip : Object
+	{
+		public float length { get; set; }   // seconds; the host sets it when it adds a clip
+	}
+
 	public class Animation : Behaviour
 	{
+		readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 		string current;
-		// clips loop as far as the stand-in knows: playing until Stop
-		public bool isPlaying { get { return current != null; } }
-		public bool IsPlaying(string name) { return current == name; }
-		public bool Play(string animation) { current = animation; return true; }
-		public void CrossFade(string animation) { current = animation; }
+		float end;
+		// a clip plays once, for its length on the game clock, or until Stop; a name without a clip plays nothing
+		public bool isPlaying { get { return current != null && Time.time < end; } }
+		public bool IsPlaying(string name) { return isPlaying && current == name; }
+		public void AddClip(AnimationClip clip, string newName) { clips[newName] = clip; }
+		public bool Play(string animation)
+		{
+			if (!clips.TryGetValue(animation, out AnimationClip clip)) return false;
+			current = animation;
+			end = Time.time + clip.length;
+			return true;
+		}
+		public void CrossFade(string animation) { Play(animation); }
 		public void Stop() { current = null; }
 	}
 }
