@@ -235,9 +235,16 @@ public class GameplayTests
 				Assert.Equal(((float)hit[3] - 0.775f + 4.905f * t * t) / t, ball.velocity.y, 2);
 				Assert.Equal((float)hit[4], ball.velocity.x, 2);
 				Assert.Equal(StateCircleController.CIRCLE_HIT_STATE.GREEN, circle.circleState);
-				Assert.Equal(vz, (arrow.rotation * Vector3.forward).z / (arrow.rotation * Vector3.forward).y, 2);
+				// Turned in the player's frame (facing the frontis), the arrow points where the ball goes.
+				Assert.Equal(-vz, (arrow.rotation * Vector3.forward).z / (arrow.rotation * Vector3.forward).y, 2);
 				Game.Run(0.3f);
 			}
+
+		// Tight against the left wall, a bad-hit zone: the zone's penalty makes a high accuracy (green) normal.
+		Incoming(-0.8f, 12);
+		Game.Tap("buttonNormal");
+		Assert.Equal(StateCircleController.CIRCLE_HIT_STATE.ORANGE, circle.circleState);
+		Game.Run(0.3f);
 
 		// Far back, a low shot off the wrong hand rolls a LOW accuracy: a bad hit, and the point goes to red.
 		Incoming(-6, 38, 0.5f);
@@ -434,6 +441,28 @@ public class GameplayTests
 		for (int i = 0; i < 200 && Rally.ballState != BALL_STATE.FLIGHT_TO_PLAYER; i++)
 			Game.Frame();
 		Assert.Empty(Ball.GetComponentsInChildren<AudioPlaying>());
+
+		// Holding 0, then 9, the spectators applaud, then celebrate; meanwhile their sprites change.
+		Transform crowd = GameObject.Find("CROWD").transform;
+		HashSet<string> seen = new HashSet<string>();
+		foreach (KeyCode key in new[] { KeyCode.Alpha0, KeyCode.Alpha9 })
+		{
+			Game.Key(key, true);
+			for (int i = 0; i < 250; i++)
+			{
+				Game.Frame();
+				foreach (Animation a in crowd.GetComponentsInChildren<Animation>())
+					foreach (string clip in new[] { "applause", "applause2", "celebration", "celebration2", "celebration3" })
+						if (a.IsPlaying(clip))
+							seen.Add(clip);
+				foreach (SpriteRenderer sprite in crowd.GetComponentsInChildren<SpriteRenderer>())
+					seen.Add(sprite.sprite.name);
+			}
+			Game.Key(key, false);
+		}
+		Assert.Contains(seen, n => n.StartsWith("applause"));
+		Assert.Contains(seen, n => n.StartsWith("celebration"));
+		Assert.Contains(seen, n => n.StartsWith("front_") && !n.EndsWith("0"));
 	}
 
 	[Fact]
