@@ -168,8 +168,9 @@ public static class Game
 		StandIn.SetAxis("Vertical2", y);
 	}
 
-	// The loaded scene, then the committed text of every active text mesh; in a match also the ball's and each
-	// player's position and the texture on each of the court's banner materials.
+	// The loaded scene, then the committed text of every active text mesh; in a match also the ball, each player
+	// (position, facing, hit-quality circle, direction arrow), the camera, the spectators' sprite and clip and the
+	// texture on each of the court's banner materials.
 	public static string ScreenText()
 	{
 		StringBuilder s = new StringBuilder("[" + Application.loadedLevelName + "]\n");
@@ -180,7 +181,21 @@ public static class Game
 		if (ball != null)
 			s.Append("Ball at ").Append(ball.transform.position).Append('\n');
 		foreach (PlayerController player in UnityEngine.Object.FindObjectsOfType(typeof(PlayerController)))
-			s.Append("Player ").Append(player.name).Append(" at ").Append(player.transform.position).Append('\n');
+		{
+			StateCircleController circle = player.GetComponentInChildren<StateCircleController>();
+			s.Append("Player ").Append(player.name).Append(" at ").Append(player.transform.position).Append(" facing ")
+				.Append(player.transform.eulerAngles.y.ToString("0")).Append(", arrow to ")
+				.Append(player.transform.Find("DirectionArrow").rotation * Vector3.forward)
+				.Append(circle == null ? "" : ", circle " + circle.circleState).Append('\n');
+		}
+		GameController game = (GameController)UnityEngine.Object.FindObjectOfType(typeof(GameController));
+		Camera camera = game == null ? null : game.currentCamera;
+		if (camera != null)
+			s.Append("Camera ").Append(camera.name).Append(" at ").Append(camera.transform.position).Append(" to ")
+				.Append(camera.transform.rotation * Vector3.forward).Append('\n');
+		foreach (CrowdAnimator spectator in UnityEngine.Object.FindObjectsOfType(typeof(CrowdAnimator)))
+			s.Append(spectator.name).Append(": ").Append(spectator.transform.Find("spriteFront").GetComponent<SpriteRenderer>().sprite.name)
+				.Append(", ").Append(Array.Find(Match.CrowdClips, spectator.GetComponent<Animation>().IsPlaying) ?? "still").Append('\n');
 		GameObject banners = GameObject.Find("Banners");
 		if (banners != null)
 			foreach (Material m in banners.renderer.materials)

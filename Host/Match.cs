@@ -249,6 +249,8 @@ public static class Match
 	}
 
 	// A spectator: front and rear sprites that CrowdAnimator flips, and the clips scriptCrowd plays on its Animation.
+	public static readonly string[] CrowdClips = { "applause", "applause2", "celebration", "celebration2", "celebration3", "idle" };
+
 	static void Spectator(GameObject crowd, int i)
 	{
 		GameObject go = Obj("Spectator" + i, crowd, 0, 0, 4 * (i - 1));
@@ -256,7 +258,7 @@ public static class Match
 		With<SpriteRenderer>(Obj("spriteFront", go));
 		With<SpriteRenderer>(Obj("spriteRear", go));
 		Animation animation = go.AddComponent<Animation>();
-		foreach (string clip in new[] { "applause", "applause2", "celebration", "celebration2", "celebration3", "idle" })
+		foreach (string clip in CrowdClips)
 			animation.AddClip(new AnimationClip { length = 2f }, clip);
 		go.AddComponent<scriptCrowd>();
 	}
