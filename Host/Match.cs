@@ -248,9 +248,10 @@ public static class Match
 		game.gameRestartDelay = 0.5f;
 	}
 
-	// A spectator: front and rear sprites that CrowdAnimator flips, and the clips scriptCrowd plays on its Animation.
+	// The clips that scriptCrowd plays.
 	public static readonly string[] CrowdClips = { "applause", "applause2", "celebration", "celebration2", "celebration3", "idle" };
 
+	// A spectator: front and rear sprites that CrowdAnimator flips, and the clips scriptCrowd plays on its Animation.
 	static void Spectator(GameObject crowd, int i)
 	{
 		GameObject go = Obj("Spectator" + i, crowd, 0, 0, 4 * (i - 1));
