@@ -287,7 +287,8 @@ public class MenuTests : IDisposable
 		Assert.Equal("JAUNARENA", Data.redSecondPlayer);
 	}
 
-	// The first match ever shows the pre-match tutorial, Skip goes on; the next one loads straight away.
+	// The first match ever shows the pre-match tutorial, Skip goes on to the loading screen and its tip; the next
+	// match skips the tutorial.
 	[Fact]
 	public void M9_CourtReachesTheLoaderDataAndTheTutorialShowsOnce()
 	{
