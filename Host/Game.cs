@@ -194,8 +194,11 @@ public static class Game
 			s.Append("Camera ").Append(camera.name).Append(" at ").Append(camera.transform.position).Append(" to ")
 				.Append(camera.transform.rotation * Vector3.forward).Append('\n');
 		foreach (CrowdAnimator spectator in UnityEngine.Object.FindObjectsOfType(typeof(CrowdAnimator)))
-			s.Append(spectator.name).Append(": ").Append(spectator.transform.Find("spriteFront").GetComponent<SpriteRenderer>().sprite.name)
+		{
+			Sprite sprite = spectator.transform.Find("spriteFront").GetComponent<SpriteRenderer>().sprite;
+			s.Append(spectator.name).Append(": ").Append(sprite == null ? "no sprite" : sprite.name)
 				.Append(", ").Append(Array.Find(Match.CrowdClips, spectator.GetComponent<Animation>().IsPlaying) ?? "still").Append('\n');
+		}
 		GameObject banners = GameObject.Find("Banners");
 		if (banners != null)
 			foreach (Material m in banners.renderer.materials)

@@ -405,7 +405,9 @@ public class MenuTests : IDisposable
 		Assert.Equal(0, Time.timeScale);
 
 		Game.Tap("PauseRestart");
-		Game.Run(1.1f);
+		Game.Run(1f);
+		Assert.StartsWith("[SceneDynamic]", Game.ScreenText());
+		Game.Run(0.1f);
 		Assert.Equal("SceneDynamic", Application.loadedLevelName);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("puntuacionBlue: 0\npuntuacionRed: 0", Game.ScreenText());
