@@ -452,7 +452,7 @@ public class GameplayTests
 			{
 				Game.Frame();
 				foreach (Animation a in crowd.GetComponentsInChildren<Animation>())
-					foreach (string clip in new[] { "applause", "applause2", "celebration", "celebration2", "celebration3" })
+					foreach (string clip in global::Match.CrowdClips)
 						if (a.IsPlaying(clip))
 							seen.Add(clip);
 				foreach (SpriteRenderer sprite in crowd.GetComponentsInChildren<SpriteRenderer>())
