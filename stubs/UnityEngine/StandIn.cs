@@ -68,7 +68,7 @@ namespace UnityEngine
 			// As in the engine, a script added during a Start also starts before the first Update.
 			for (MonoBehaviour[] fresh; (fresh = Behaviours().Where(b => Live(b) && !b.started).ToArray()).Length > 0;)
 				foreach (MonoBehaviour b in fresh)
-					if (Live(b) && !b.started) { b.started = true; Send(b, "Start"); }
+					if (Live(b)) { b.started = true; Send(b, "Start"); }
 			if (Time.timeScale > 0)
 			{
 				SendAll("FixedUpdate", null, true);
