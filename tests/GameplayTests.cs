@@ -246,6 +246,13 @@ public class GameplayTests
 		Assert.Equal(StateCircleController.CIRCLE_HIT_STATE.ORANGE, circle.circleState);
 		Game.Run(0.3f);
 
+		// Close to the left wall, a two-walls shot keeps its fixed sideways speed while the stick steers the swing.
+		XForceCalculator sideways = Human.GetComponent<XForceCalculator>();
+		Human.transform.position = new Vector3(-3, 0.075f, 8);
+		sideways.needsToBeInitiated = true;
+		Assert.Equal(8f, sideways.GetXForceForPlayerWithAxisXVelocityAndHittype(0, 6, 2.5f, HIT_TYPE.TWO_SIDES, 0));
+		Assert.Equal(8f, sideways.GetXForceForPlayerWithAxisXVelocityAndHittype(1, 6, 2.5f, HIT_TYPE.TWO_SIDES, 0));
+
 		// Far back, a low shot off the wrong hand rolls a LOW accuracy: a bad hit, and the point goes to red.
 		Incoming(-6, 38, 0.5f);
 		Game.Tap("buttonLow");
@@ -268,6 +275,8 @@ public class GameplayTests
 		Assert.NotEqual(0f, (Human.transform.Find("DirectionArrow").rotation * Vector3.forward).x);
 		Game.Run(1.2f);
 		Assert.Equal(-19f, ball.velocity.z, 3);
+		// Aimed right as far as the side line lets a ball of 20 m/s forward and 12 up.
+		Assert.Equal(-1.0f, ball.velocity.x, 1);
 		Assert.True(Ball.renderer.enabled);
 		Assert.Equal(BALL_STATE.FLIGHT_TO_FRONTIS, Rally.ballState);
 		Game.Run(2.2f);
@@ -415,10 +424,11 @@ public class GameplayTests
 		Transform camera = GameObject.Find("CameraTrasera").transform;
 		Assert.True(camera.gameObject.activeInHierarchy);
 		Game.Run(3);
-		// Behind the deepest player (red, z 26): 6.5 m further back, facing the frontis; the HUD's 2D camera is pixel perfect.
+		// Behind the deepest player (red, z 26): 6.5 m further back, facing the frontis; the HUD's 2D camera is pixel perfect
+		// (half the 720 px screen's height).
 		Assert.InRange(camera.position.z, 32f, 33f);
 		Assert.True((camera.rotation * Vector3.forward).z < -0.9f);
-		Assert.Equal(640, GameObject.Find("MenuInGame/HUDCamera").GetComponent<Camera>().orthographicSize);
+		Assert.Equal(360, GameObject.Find("MenuInGame/HUDCamera").GetComponent<Camera>().orthographicSize);
 		// A quick second tap leaves the bar low: a fault, red's point and the match; the camera goes to red.
 		Serve(0);
 		Game.Run(7);
@@ -463,6 +473,23 @@ public class GameplayTests
 		Assert.Contains(seen, n => n.StartsWith("applause"));
 		Assert.Contains(seen, n => n.StartsWith("celebration"));
 		Assert.Contains(seen, n => n.StartsWith("front_") && !n.EndsWith("0"));
+
+		// A sound on an object that is then destroyed leaves the pool with it; a sound that ends by itself, stopped
+		// with all the others, does not come back to the pool a second time when its end comes.
+		Settings.Instance.SoundEffectsAreOn = true;
+		AudioManager pool = AudioManager.Instance;
+		GameObject shortLived = new GameObject("ShortLived");
+		pool.playAudio(AUDIOS.BOTE1, 1, 10, false, false, shortLived);
+		UnityEngine.Object.Destroy(shortLived);
+		Game.Frame();
+		pool.playAudio(AUDIOS.MANO1, 1, 10, false, true, null);
+		pool.stopAllAudios();
+		Game.Run(2.5f);
+		List<AudioPlaying> playing = new List<AudioPlaying>();
+		for (int i = 0; i < 20; i++)
+			playing.Add(pool.playAudio(AUDIOS.PUBLICO1, 1, 10, true, false, null));
+		Assert.All(playing, a => Assert.True(a && a.audioSource.isPlaying));
+		Assert.Equal(20, new HashSet<AudioPlaying>(playing).Count);
 	}
 
 	[Fact]

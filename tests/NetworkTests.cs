@@ -146,7 +146,11 @@ public class NetworkTests : IDisposable
 	{
 		Game.Start(Temp());
 		Application.LoadLevel("menuSeleccion");
+		Game.Frame();
+		// The difficulty buttons come down from above the screen, then the team buttons slide in.
+		GameObject.Find("DifficultyButton").transform.localPosition = new Vector3(-518.71f, 1000f, -289.3127f);
 		Game.Run(1);
+		Assert.Equal(new Vector3(211.0923f, -3.993439f, -290.4425f), GameObject.Find("TeamButton").transform.localPosition);
 		Game.Tap("BotonStart");
 		Assert.Equal(0f, GameObject.Find("MenuSeleccion").transform.position.x);
 		Game.Tap("BotonRojo");

@@ -50,6 +50,9 @@ public class AudioManager : SingletonPelota<AudioManager>
 		if((Settings.Instance.MusicIsOn && !Application.loadedLevelName.Equals("SceneDynamic")) 
 		   || (Settings.Instance.SoundEffectsAreOn && Application.loadedLevelName.Equals("SceneDynamic")))
 		{
+			// Pooled objects parented to a scene object are destroyed with it; they leave the pool.
+			playingAudios.RemoveAll(a => a == null);
+			recycledAudios.RemoveAll(a => a == null);
 			if(recycledAudios.Count == 0)
 			{
 				aP = createAudioObject();
@@ -109,6 +112,8 @@ public class AudioManager : SingletonPelota<AudioManager>
 		// Unity's overloaded null check also skips objects that have been destroyed.
 		if(audioPlaying)
 		{
+			// A pending destroy-on-end would otherwise stop the object's next sound and recycle it twice.
+			audioPlaying.CancelInvoke("destroy");
 			audioPlaying.audioSource.clip = null;
 			audioPlaying.audioSource.loop = false;
 			// The object is reparented under the manager, so it no longer follows its former

@@ -19,7 +19,7 @@ public class ChargeImageController : MonoBehaviour {
 
     private void GetRandomAdvice() {
 
-        int adviceNumber = Random.Range(1, 7);
+        int adviceNumber = Random.Range(1, 8);
 
         advice.text = LocalizationHelper.LocalizeString("TIP_" + adviceNumber);
         advice.Commit();

@@ -201,7 +201,7 @@ public class SetUpMenu2Buttons : tk2dButton {
         base.Update();
 
 
-        if (Input.GetKeyDown(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape) && gameObject.name == "BACK") {
             guiController.GoBack();
         }
 

@@ -40,14 +40,15 @@ public class GuiTextController : MonoBehaviour {
     {
         // The text area accepts at most 500 characters, and whatever the player types is written
         // back into stringToEdit.
-        stringToEdit = GUI.TextArea(new Rect(realTextPosition.x, realTextPosition.y, realWidthText, realHightText), stringToEdit, 500);
+        // GUI rectangles count y down from the top of the screen.
+        stringToEdit = GUI.TextArea(new Rect(realTextPosition.x, Screen.height - realTextPosition.y, realWidthText, realHightText), stringToEdit, 500, textAreaStyle);
     }
 	// Update is called once per frame
 	void Update () {
         realTextPosition = cam.WorldToScreenPoint(referenceTextPosition.transform.position);
         // Width is the horizontal screen distance from the start marker to the width marker;
-        // height is derived the same way from the height marker.
+        // height is the vertical screen distance down from the start marker to the height marker.
         realWidthText = cam.WorldToScreenPoint(referenceTextFinishWidthPosition.transform.position).x - realTextPosition.x;
-        realHightText = cam.WorldToScreenPoint(referenceTextFinishHeightPosition.transform.position).y -realTextPosition.y;
+        realHightText = realTextPosition.y - cam.WorldToScreenPoint(referenceTextFinishHeightPosition.transform.position).y;
 	}
 }

@@ -39,12 +39,12 @@ public class GuiTwitterFeedController : MonoBehaviour {
     {
         // The 140-character limit is the only difference from the 500-character area in
         // GuiTextController.
-        stringToEdit = GUI.TextArea(new Rect(realTextPosition.x, realTextPosition.y, realWidthText, realHightText), stringToEdit, 140);
+        stringToEdit = GUI.TextArea(new Rect(realTextPosition.x, Screen.height - realTextPosition.y, realWidthText, realHightText), stringToEdit, 140, textAreaStyle);
     }
 	// Update is called once per frame
 	void Update () {
         realTextPosition = cam.WorldToScreenPoint(referenceTextPosition.transform.position);
         realWidthText = cam.WorldToScreenPoint(referenceTextFinishWidthPosition.transform.position).x - realTextPosition.x;
-        realHightText = cam.WorldToScreenPoint(referenceTextFinishHeightPosition.transform.position).y -realTextPosition.y;
+        realHightText = realTextPosition.y - cam.WorldToScreenPoint(referenceTextFinishHeightPosition.transform.position).y;
 	}
 }

@@ -6,7 +6,7 @@ public class ImageListDownloader : MonoBehaviour {
 	public delegate void Callback(Advert advert);
 	public Callback cb;
 	private string path = GlobalConstants.ADVERTS_XML_URL;
-	private string localPath = PathCombiner.Combine(Application.persistentDataPath , "advert");  //aqui estara la ruta local donde se guardaran los banners
+	private string localPath;  //aqui estara la ruta local donde se guardaran los banners
 	public bool cache = true; // Si esta marcado como true, llama al cb con los datos del array obtenidos cacheados
 
 	public void ImagesFileListLoaded() {
@@ -55,6 +55,8 @@ public class ImageListDownloader : MonoBehaviour {
 	}
 
 	void Start() {
+		// The persistent path may not be read from a component's constructor, where field initializers run.
+		localPath = PathCombiner.Combine(Application.persistentDataPath , "advert");
 		StartCoroutine(GetFileList());
 	}
 }

@@ -49,7 +49,8 @@ public class MenuSeleccionScript : MonoBehaviour {
 
         while(!DifficultyButton.transform.localPosition.Equals(posicionFinal))
         {
-            DifficultyButton.transform.localPosition = Vector3.Lerp(posicionInicial,posicionFinal,factor);
+            // At factor 1 the end itself, which the interpolation may miss by a rounding.
+            DifficultyButton.transform.localPosition = factor < 1 ? Vector3.Lerp(posicionInicial,posicionFinal,factor) : posicionFinal;
             factor+= 7*Time.deltaTime;
             yield return 0;
         }
@@ -68,7 +69,7 @@ public class MenuSeleccionScript : MonoBehaviour {
         
         while(!TeamButton.transform.localPosition.Equals(posicionFinal))
         {
-            TeamButton.transform.localPosition = Vector3.Lerp(posicionInicial,posicionFinal,factor);
+            TeamButton.transform.localPosition = factor < 1 ? Vector3.Lerp(posicionInicial,posicionFinal,factor) : posicionFinal;
             factor+= 7*Time.deltaTime;
             yield return 0;
         }

@@ -7,7 +7,7 @@ public class PixelPerfectCamera : MonoBehaviour {
 		Camera cam = GetComponent<Camera>();
 		
 		
-		cam.orthographicSize = Screen.width / 2;
+		cam.orthographicSize = Screen.height / 2;
 
 		Debug.Log ("	cam.orthographicSize "+ cam.orthographicSize);
 	}

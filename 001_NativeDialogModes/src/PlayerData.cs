@@ -59,13 +59,13 @@ public class PlayerData : MonoBehaviour {
 	private float GetBalancedSpeed () {
 		if (stamina > 85f) {
 			return (float)speed;	
-		} else if (stamina > STAMINA_BANLANCE_RANGE_MIN && stamina < 85f) {
+		} else if (stamina > STAMINA_BANLANCE_RANGE_MIN && stamina <= 85f) {
 			return ((float)speed) * 0.9f; 
-		} else if (stamina > 55f && stamina < STAMINA_BANLANCE_RANGE_MIN) {
+		} else if (stamina > 55f && stamina <= STAMINA_BANLANCE_RANGE_MIN) {
 			return ((float)speed) * 0.8f; 
-		} else if (stamina > 40f && stamina < 55f) {
+		} else if (stamina > 40f && stamina <= 55f) {
 			return ((float)speed) * 0.7f; 
-		} else if (stamina > 25f && stamina < 40f) {
+		} else if (stamina > 25f && stamina <= 40f) {
 			return ((float)speed) * 0.6f; 
 		}
 		return ((float)speed) * 0.5f; 

@@ -193,7 +193,7 @@ public abstract partial class PlayerIA : MonoBehaviour {
             }
             else
             {
-                playerPlayMode = currentGameStatus.getRedPlayerMode();
+                playerPlayMode = currentGameStatus.getBluePlayerMode();
                 if (currentGameStatus.getBluePlayerMode().Equals(PLAYER_PLAY_MODE.ATTACK))
                 {
                     if (gameController.GetComponent<GameController>().matchType == TOURNAMENT_TYPE.DOUBLES)
@@ -492,7 +492,7 @@ public abstract partial class PlayerIA : MonoBehaviour {
 
     public virtual HIT_TYPE CalculateHitType()
     {
-        int hitType = Random.Range(1, 3);
+        int hitType = Random.Range(1, 4);
         HIT_TYPE HIT_TYPE = HIT_TYPE.NORMAL;
         switch (hitType)
         {

@@ -84,7 +84,7 @@ public class PlayerIAMedium : PlayerIA {
 
     private bool specialHitIsAllowed()
     {
-        float probability = Random.Range(0, 10);
+        float probability = Random.Range(0f, 10f);
         if (probability < SPECIAL_HIT_PROBABILITY)
         {
             return true;
@@ -94,6 +94,6 @@ public class PlayerIAMedium : PlayerIA {
 
     public override void CalculateDefenseAbsolutePoint()
     {
-        this.defenseAbsolutePoint = new Vector3(Random.Range(DEFENSE_ABSOLUTE_POSITION_HORIZONTAL_LIMIT_MIN, -DEFENSE_ABSOLUTE_POSITION_HORIZONTAL_LIMIT_MAX), 0, Random.Range(DEFENSE_ABSOLUTE_POSITION_VERTICAL_LIMIT_MIN, DEFENSE_ABSOLUTE_POSITION_VERTICAL_LIMIT_MAX));
+        this.defenseAbsolutePoint = new Vector3(Random.Range(DEFENSE_ABSOLUTE_POSITION_HORIZONTAL_LIMIT_MIN, DEFENSE_ABSOLUTE_POSITION_HORIZONTAL_LIMIT_MAX), 0, Random.Range(DEFENSE_ABSOLUTE_POSITION_VERTICAL_LIMIT_MIN, DEFENSE_ABSOLUTE_POSITION_VERTICAL_LIMIT_MAX));
     }
 }

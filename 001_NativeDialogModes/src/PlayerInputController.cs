@@ -356,7 +356,7 @@ public class PlayerInputController : MonoBehaviour {
 		
 		//Ademas como es el servicio le paso el valor (para que pueda mover al jugador segun tecla L/R)
 		if (this.player.isMakingFirstService) {
-			PrepareFirstServiceXAxis(Input.GetAxisRaw("Horizontal2"));
+			PrepareFirstServiceXAxis(this.horizontalInputAxis);
 		}
 	}
 	

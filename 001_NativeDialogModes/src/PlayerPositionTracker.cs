@@ -21,6 +21,7 @@ public class PlayerPositionTracker : MonoBehaviour {
 		this.lastMovementMetersWalked = 0;
 		this.totalMetersWalkedInTheLastPoint = 0;
 		this.staminaPenalty = 0;
+		this.lastPosition = this.transform.position;
 	}
 	
 	// Update is called once per frame

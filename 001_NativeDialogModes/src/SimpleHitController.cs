@@ -120,9 +120,6 @@ public class SimpleHitController : MonoBehaviour
 		SetHitStats(deltatime);
 		SetBallZVelocity (ballCurrentPosY);
         SetBallYVelocity();
-		if (!player.isMakingFirstService && player.playerIsMakingAHit) {
-			SetPlayerDirectionArrow (velocityX);
-		}
 		managePlayerHit (x);
 	}
 
@@ -142,6 +139,10 @@ public class SimpleHitController : MonoBehaviour
 	public void managePlayerHit(float x)
     {
 			setBallXVelocity( x);
+			// The arrow shows this hit's X velocity, before the hit resets the player's hit states.
+			if (!player.isMakingFirstService && player.playerIsMakingAHit) {
+				SetPlayerDirectionArrow (velocityX);
+			}
 			TryToHitTheBall();
 	}
 
@@ -258,7 +259,7 @@ public class SimpleHitController : MonoBehaviour
 		velocityY = 12;
 		velocityZ = 20;
         firstServiceXvelocity = 0;
-		firstServiceXvelocity = xForceCalculator.GetXForceForPlayerWithAxisXVelocityAndHittype (axisX,velocityY,velocityZ, HIT_TYPE.NORMAL,0);
+		firstServiceXvelocity = xForceCalculator.GetXForceForPlayerWithAxisXVelocityAndHittype (axisX,velocityZ,velocityY, HIT_TYPE.NORMAL,0);
 		//Does not hit the ball.
 		SetPlayerDirectionArrow (firstServiceXvelocity);
 	}

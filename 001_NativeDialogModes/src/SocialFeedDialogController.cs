@@ -185,7 +185,10 @@ public class SocialFeedDialogController : MonoBehaviour
     {
         Debug.Log("boton cancelar tocado");
         showingTwitterMenu = false;
-        facebookShareButton.SetActive(true);
+        if (!facebookPost)
+        {
+            facebookShareButton.SetActive(true);
+        }
         shareTwitterButton.SetActive(true);
         feedTwitterDialogImage.transform.gameObject.SetActive(false);
     }
@@ -242,11 +245,11 @@ public class SocialFeedDialogController : MonoBehaviour
 
         // The PNG bytes are held in the wwwForm field until the user confirms in the dialog.
         byte[] screenshot = tex.EncodeToPNG();
+        Destroy(tex);
 
         // PostToFacebbok reads this form, so it must only be reached after this coroutine has run.
         wwwForm = new WWWForm();
         wwwForm.AddBinaryData("image",screenshot, "FrontonResult.png");
-        wwwForm.AddField("message", "partidazo en fronton");
 
         feedDialogImage.transform.gameObject.SetActive(true);
 
@@ -286,14 +289,17 @@ public class SocialFeedDialogController : MonoBehaviour
     }
 
     /// <summary>
-    /// Closes the Facebook dialog without posting; the Facebook button returns only if nothing was
-    /// posted yet.
+    /// Closes the Facebook dialog without posting; each network's button returns only if nothing was
+    /// posted to it yet.
     /// </summary>
     public void cancellFeed()
     {
         Debug.Log("boton cancelar tocado");
         showingFBMenu = false;
-        shareTwitterButton.SetActive(true);
+        if(!twitterPost)
+        {
+            shareTwitterButton.SetActive(true);
+        }
         if(!facebookPost)
         {
             facebookShareButton.SetActive(true);

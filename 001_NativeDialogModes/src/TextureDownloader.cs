@@ -51,6 +51,7 @@ public class TextureDownloader : MonoBehaviour {
 			FileStream fs = System.IO.File.OpenRead(loadedImagePath); 
 			yield return fs;
 			if(fs==null || fs.Length ==0){
+				if(fs!=null) fs.Close();
 				System.IO.File.Delete(loadedImagePath);
 				yield break;
 			}

@@ -159,6 +159,7 @@ public class TutorialController : MonoBehaviour {
             
                 if (Application.loadedLevelName == "SceneDynamic") {
 
+                    GameObject.Find("FixeStick").GetComponent<MultiJoy>().Pads[0].isVisible = true;
                     BotonPauseScript.visibleInGame = true;
 
                     Instantiate(Resources.Load("prefabs/menu/menupause"));

@@ -26,12 +26,12 @@ public class XForceCalculator : MonoBehaviour
     {
         this.velocityZ = velocityZ;
         this.velocityY = velocityY;
-        twoSideCloseShoot = false;
         if (hitType == HIT_TYPE.TWO_SIDES)
         {
             if (needsToBeInitiated)
             {
                 needsToBeInitiated = false;
+                twoSideCloseShoot = false;
                 InitTwoSidedShoot();
             }
             else

@@ -18,6 +18,7 @@ namespace UnityEngine
 			TypedText = null;
 			return text;
 		}
+		public static string TextArea(Rect position, string text, int maxLength, GUIStyle style) { return TextArea(position, text, maxLength); }
 	}
 
 	public sealed class GUILayoutOption { }
