@@ -252,6 +252,10 @@ public class GameplayTests
 		sideways.needsToBeInitiated = true;
 		Assert.Equal(8f, sideways.GetXForceForPlayerWithAxisXVelocityAndHittype(0, 6, 2.5f, HIT_TYPE.TWO_SIDES, 0));
 		Assert.Equal(8f, sideways.GetXForceForPlayerWithAxisXVelocityAndHittype(1, 6, 2.5f, HIT_TYPE.TWO_SIDES, 0));
+		// By the frontis on the right side line, the correction that keeps a shot inside comes to an end.
+		Human.transform.position = new Vector3(-9.9f, 0.075f, 1.5f);
+		sideways.ResetVelocity();
+		Assert.True(System.Threading.Tasks.Task.Run(() => sideways.GetXForceForPlayerWithAxisXVelocityAndHittype(0, 6, 2.5f, HIT_TYPE.NORMAL, 0)).Wait(5000));
 
 		// Far back, a low shot off the wrong hand rolls a LOW accuracy: a bad hit, and the point goes to red.
 		Incoming(-6, 38, 0.5f);
