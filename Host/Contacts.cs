@@ -1,8 +1,8 @@
 // Stands in for the physics engine's contacts, from plain geometry: the ball (a sphere) against the court's
 // boxes (frontis, left wall and floor bounce it and report OnCollisionExit with the relative velocity; fault and
-// sound zones are triggers), the ball within a player's reach (the reach detector's sphere) and a player's body
-// within the ball's hit zone box (turned about y) or a bad-hit zone of the court. Trigger messages also reach the
-// parent player, as on a compound body.
+// sound zones are triggers), a player's body against the frontis and left wall (they stop it), the ball within a
+// player's reach (the reach detector's sphere) and a player's body within the ball's hit zone box (turned about y)
+// or a bad-hit zone of the court. Trigger messages also reach the parent player, as on a compound body.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -16,6 +16,13 @@ public static class Contacts
 	{
 		GameObject ball = GameObject.Find("Ball");
 		HashSet<(GameObject, GameObject)> now = new HashSet<(GameObject, GameObject)>();
+		foreach (Collider c in UnityEngine.Object.FindObjectsOfType(typeof(Collider)))
+		{
+			string layer = LayerMask.LayerToName(c.gameObject.layer);
+			if (c.enabled && (layer == "FrontisLayer" || layer == "LeftWallLayer"))
+				foreach (PlayerController player in UnityEngine.Object.FindObjectsOfType(typeof(PlayerController)))
+					Block(player.gameObject, c.transform);
+		}
 		if (ball != null && ball.GetComponent<Rigidbody>() != null)
 		{
 			Vector3 p = ball.transform.position;
@@ -69,21 +76,41 @@ public static class Contacts
 		return Math.Abs(d.x) <= s.x + r && Math.Abs(d.z) <= s.z + r && (flat || Math.Abs(d.y) <= s.y + r);
 	}
 
-	// Out of a solid box along the axis of least depth; the velocity into it is reflected and damped, the floor
-	// also slows the ball along it. A ball that comes to rest on the floor makes no contact.
+	// The way out of a solid box along the axis of least depth (flat: x or z only): its normal and how far; false
+	// when p is not within the box grown by r.
+	static bool Out(Vector3 p, Transform box, float r, bool flat, out Vector3 n, out float depth)
+	{
+		Vector3 d = p - box.position, s = box.localScale / 2;
+		float[] depths = { s.x + r - Math.Abs(d.x), flat ? float.MaxValue : s.y + r - Math.Abs(d.y), s.z + r - Math.Abs(d.z) };
+		int axis = depths[0] < depths[1] ? (depths[0] < depths[2] ? 0 : 2) : (depths[1] < depths[2] ? 1 : 2);
+		float side = (axis == 0 ? d.x : axis == 1 ? d.y : d.z) < 0 ? -1 : 1;
+		n = new Vector3(axis == 0 ? side : 0, axis == 1 ? side : 0, axis == 2 ? side : 0);
+		depth = depths[axis];
+		return depths[0] >= 0 && depths[1] >= 0 && depths[2] >= 0;
+	}
+
+	// A player's body is pushed out of a wall to the face it came through, and its velocity into the wall dropped.
+	static void Block(GameObject player, Transform wall)
+	{
+		if (!Out(player.transform.position, wall, BodyRadius, true, out Vector3 n, out float depth))
+			return;
+		player.transform.position = player.transform.position + n * depth;
+		Rigidbody body = player.GetComponent<Rigidbody>();
+		float into = Vector3.Dot(body.velocity, n);
+		if (into < 0)
+			body.velocity = body.velocity - n * into;
+	}
+
+	// Out of a solid box; the velocity into it is reflected and damped, the floor also slows the ball along it.
+	// A ball that comes to rest on the floor makes no contact.
 	static void Bounce(GameObject ball, GameObject solid, string layer)
 	{
-		Transform box = solid.transform;
-		Vector3 p = ball.transform.position, d = p - box.position, s = box.localScale / 2;
-		float[] depth = { s.x + BallRadius - Math.Abs(d.x), s.y + BallRadius - Math.Abs(d.y), s.z + BallRadius - Math.Abs(d.z) };
-		if (depth[0] < 0 || depth[1] < 0 || depth[2] < 0)
+		Vector3 p = ball.transform.position;
+		if (!Out(p, solid.transform, BallRadius, false, out Vector3 n, out float depth))
 			return;
-		int axis = depth[0] < depth[1] ? (depth[0] < depth[2] ? 0 : 2) : (depth[1] < depth[2] ? 1 : 2);
-		float side = (axis == 0 ? d.x : axis == 1 ? d.y : d.z) < 0 ? -1 : 1;
-		Vector3 n = new Vector3(axis == 0 ? side : 0, axis == 1 ? side : 0, axis == 2 ? side : 0);
 		Rigidbody body = ball.GetComponent<Rigidbody>();
 		Vector3 v = body.velocity;
-		ball.transform.position = p + n * depth[axis];
+		ball.transform.position = p + n * depth;
 		float into = Vector3.Dot(v, n);
 		if (into >= 0)
 			return;

@@ -318,6 +318,16 @@ public class GameplayTests
 		Assert.Equal(Vector3.zero, Human.GetComponent<Rigidbody>().velocity);
 		Assert.True(animator.GetBool("StayIdle"));
 		Assert.Contains(Human.GetComponentsInChildren<AudioPlaying>(), a => a.audioSource.clip.name.StartsWith("ZAPATILLAS") && a.audioSource.isPlaying);
+		// Held left, the player stops at the left wall (x = 0) and walks away from it again.
+		Game.Stick(-1, 0);
+		for (int i = 0; i < 200; i++)
+		{
+			Game.Frame();
+			Assert.True(Human.transform.position.x <= 0);
+		}
+		Game.Stick(1, 0);
+		Game.Run(0.5f);
+		Assert.True(Human.transform.position.x < -2f);
 	}
 
 	// On a phone the fixed pad (bottom left) moves the player while a finger holds it dragged up, then right.
