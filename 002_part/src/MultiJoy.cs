@@ -15,8 +15,7 @@ public class MultiJoy : MonoBehaviour
 
 	public void Update()
 	{
-		bool b = true;
-		if (PCMode == b) {
+		if (PCMode) {
 			initButtons();
 			float mouseX = Input.mousePosition.x;
 			float mouseY = Screen.height - Input.mousePosition.y;
@@ -24,15 +23,15 @@ public class MultiJoy : MonoBehaviour
 			int found = 0;
 			if (Input.GetMouseButtonDown(0)) {
 				foreach (JoyButton joyButton in Buttons) {
-					if (joyButton.isActive(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)) == b && found == 0) {
+					if (joyButton.isActive(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)) && found == 0) {
 						joyButton.setStatus(Status.Pressed);
 						found = 1;
 					}
 				}
 
 				foreach (JoyPad joyPad in Pads) {
-					if (joyPad.isFixedPosition == b) {
-						if (joyPad.isActive(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)) == b && found == 0) {
+					if (joyPad.isFixedPosition) {
+						if (joyPad.isActive(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)) && found == 0) {
 							joyPad.setStatus(Status.Pressed);
 							found = 1;
 						}
@@ -41,7 +40,7 @@ public class MultiJoy : MonoBehaviour
 
 				foreach (JoyPad joyPad in Pads) {
 					if (joyPad.isFixedPosition == false) {
-						if (getScreenZone(new Vector2(mouseX, mouseY), joyPad.screenZone) == b && found == 0) {
+						if (getScreenZone(new Vector2(mouseX, mouseY), joyPad.screenZone) && found == 0) {
 							found = 1;
 							joyPad.setDrawPos(new Vector2(mouseX - joyPad.CircleSize / 2, mouseY - joyPad.CircleSize / 2));
 							joyPad.setCenterPos(new Vector2(mouseX, mouseY));
@@ -71,18 +70,17 @@ public class MultiJoy : MonoBehaviour
 				}
 			}
 
-			if (Input.GetMouseButtonUp(0) && PCMode == b) {
-				foreach (JoyButton b3 in Buttons)
-					b3.setStatus(Status.Released);
-				foreach (JoyPad b4 in Pads)
-					b4.setStatus(Status.Released);
+			if (Input.GetMouseButtonUp(0) && PCMode) {
+				foreach (JoyButton button in Buttons)
+					button.setStatus(Status.Released);
+				foreach (JoyPad pad in Pads)
+					pad.setStatus(Status.Released);
 			}
 		}
 	}
 
 	public void OnGUI()
 	{
-		bool b = true;
 		int found = 0;
 		foreach (var touch in Input.touches) {
 			found = 0;
@@ -97,7 +95,7 @@ public class MultiJoy : MonoBehaviour
 
 				if (touch.position.x < Screen.width / 2) {
 					foreach (JoyPad joyPad in Pads) {
-						if (joyPad.isFixedPosition == b) {
+						if (joyPad.isFixedPosition) {
 							if (joyPad.isActive(new Vector2(touch.position.x, Screen.height - touch.position.y)) && found == 0) {
 								joyPad.setStatus(Status.Pressed);
 								joyPad.setFingerId(touch.fingerId);
@@ -108,7 +106,7 @@ public class MultiJoy : MonoBehaviour
 
 					foreach (JoyPad joyPad in Pads) {
 						if (joyPad.isFixedPosition == false) {
-							if (getScreenZone(new Vector2(touch.position.x, Screen.height - touch.position.y), joyPad.screenZone) == b && found == 0 && joyPad.status != Status.Pressed) {
+							if (getScreenZone(new Vector2(touch.position.x, Screen.height - touch.position.y), joyPad.screenZone) && found == 0 && joyPad.status != Status.Pressed) {
 								found = 1;
 								joyPad.setFingerId(touch.fingerId);
 								joyPad.setDrawPos(new Vector2(touch.position.x - joyPad.CircleSize / 2, Screen.height - touch.position.y - joyPad.CircleSize / 2));
@@ -119,7 +117,6 @@ public class MultiJoy : MonoBehaviour
 						}
 					}
 				}
-				;
 			} else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 				foreach (JoyButton joyButton in Buttons) {
 					if (object.Equals(joyButton.getFingerId(), touch.fingerId)) {
@@ -169,13 +166,11 @@ public class MultiJoy : MonoBehaviour
 						}
 					}
 				}
-				;
 			}
-			;
 		}
 
-		foreach (JoyButton b2 in Buttons)
-			GUI.DrawTexture(new Rect(b2.getDrawPos().x, b2.getDrawPos().y, b2.width, b2.height), b2.getActiveTexture());
+		foreach (JoyButton button in Buttons)
+			GUI.DrawTexture(new Rect(button.getDrawPos().x, button.getDrawPos().y, button.width, button.height), button.getActiveTexture());
 		foreach (JoyPad pad in Pads) {
 			if (pad.getStatus() == Status.Released)
 				pad.setStickPos(new Vector2(pad.getCenterPos().x - pad.StickSize / 2, pad.getCenterPos().y - pad.StickSize / 2));
@@ -184,7 +179,7 @@ public class MultiJoy : MonoBehaviour
 				pad.padCallback();
 			}
 
-			if (pad.isVisible == b) {
+			if (pad.isVisible) {
 				GUI.DrawTexture(new Rect(pad.getDrawPos().x, pad.getDrawPos().y, pad.CircleSize, pad.CircleSize), pad.CircleTexture);
 				GUI.DrawTexture(new Rect(pad.getStickPos().x, pad.getStickPos().y, pad.StickSize, pad.StickSize), pad.StickTexture);
 			}
@@ -193,8 +188,7 @@ public class MultiJoy : MonoBehaviour
 
 	public virtual void initButtons()
 	{
-		var drawPos = new Vector2 {
-		};
+		Vector2 drawPos = new Vector2();
 		foreach (JoyButton b in Buttons) {
 			AlignPoint screenAlign = b.ScreenAlign;
 			if (screenAlign == AlignPoint.TopLeft) {
