@@ -21,9 +21,9 @@ public class JoyButton
 	public Status status;
 	private object fingerId;
 
-	public virtual void setDrawPos(object pos)
+	public virtual void setDrawPos(Vector2 pos)
 	{
-		drawPos = ((Vector2)pos);
+		drawPos = pos;
 	}
 
 	public virtual Vector2 getDrawPos()

@@ -34,9 +34,9 @@ public class JoyPad
 	public Vector2 padValue = new Vector2(0.0F, 0.0F);
 	private Vector3 camAngle;
 
-	public virtual void setDrawPos(object pos)
+	public virtual void setDrawPos(Vector2 pos)
 	{
-		drawPos = ((Vector2)pos);
+		drawPos = pos;
 	}
 
 	public virtual Vector2 getDrawPos()
