@@ -2,7 +2,6 @@
  * Carries a shared menuMusic reference on a SingletonPelota-derived class.
  */
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 public class GlobalData : SingletonPelota<GlobalData> {
 

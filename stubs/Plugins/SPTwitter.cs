@@ -1,6 +1,6 @@
 // Stand-in for the SPTwitter class of a mobile social plugin and its event dispatcher: Init, AuthenticateUser and
 // Post succeed at once and raise their events; nothing leaves the machine. Posts are recorded in SPTwitter.Posts.
-// The delegates EventHandlerFunction and DataEventHandlerFunction are the game's (aab.cs).
+// The delegates EventHandlerFunction and DataEventHandlerFunction are the game's (EventHandlerFunctions.cs).
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity 4 engine (UnityEngine) attributes the scripts carry, and the namespaces they import.
+// Stand-in for the Unity 4 engine (UnityEngine) attributes the scripts carry.
 using System;
 
 namespace UnityEngine
@@ -16,7 +16,3 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.All)]
 	public sealed class NotConvertedAttribute : Attribute { }
 }
-
-// imported by scripts, nothing in them is used
-namespace UnityEngine.UI { internal static class Placeholder { } }
-namespace UnityEngine.SceneManagement { internal static class Placeholder { } }
