@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.IO;
 
 public class ImageListDownloader : MonoBehaviour {
 	
@@ -13,7 +14,7 @@ public class ImageListDownloader : MonoBehaviour {
 	}
 
 	IEnumerator GetFileList() {
-		string xmlLocalPath = PathCombiner.Combine (localPath, "banners.xml");
+		string xmlLocalPath = Path.Combine (localPath, "banners.xml");
 		Advert localAdvert = getLocalAdvert(xmlLocalPath);
 		if(cache && localAdvert != null){
 			//Llama al parser y coge las imagenes que necesita cargar
@@ -56,7 +57,7 @@ public class ImageListDownloader : MonoBehaviour {
 
 	void Start() {
 		// The persistent path may not be read from a component's constructor, where field initializers run.
-		localPath = PathCombiner.Combine(Application.persistentDataPath , "advert");
+		localPath = Path.Combine(Application.persistentDataPath , "advert");
 		StartCoroutine(GetFileList());
 	}
 }

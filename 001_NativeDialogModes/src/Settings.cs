@@ -39,7 +39,7 @@ public class Settings
 	}
 
 	private static string DataPath {
-		get { return PathCombiner.Combine(Application.persistentDataPath, GlobalConstants.SETTINGS_DATA_PATH); }
+		get { return Path.Combine(Application.persistentDataPath, GlobalConstants.SETTINGS_DATA_PATH); }
 	}
 
 	public void save()

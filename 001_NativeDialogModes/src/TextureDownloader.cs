@@ -28,11 +28,11 @@ public class TextureDownloader : MonoBehaviour {
 		if (url.StartsWith ("http")) {
 			url = url.Replace (" ", "+");
 		}
-		string folder = PathCombiner.Combine (Application.persistentDataPath, localPath);
+		string folder = Path.Combine (Application.persistentDataPath, localPath);
 		System.IO.Directory.CreateDirectory(folder);
 		int slash = url.LastIndexOf('/');
 		string bannerName = url.Substring (slash + 1, url.Length - slash - 1);
-		string loadedImagePath = PathCombiner.Combine (folder, bannerName);
+		string loadedImagePath = Path.Combine (folder, bannerName);
 		yield return null;
 		if (!System.IO.File.Exists (loadedImagePath)) {
 			WWW www = new WWW (url);
