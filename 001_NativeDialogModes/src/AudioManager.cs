@@ -37,8 +37,8 @@ public class AudioManager : SingletonPelota<AudioManager>
 		{
 			// Each clip name must match an AUDIOS member, ignoring case, or Enum.Parse throws; two
 			// clips that map to the same member make Add throw.
-			AUDIOS audioPlaying = (AUDIOS)System.Enum.Parse(typeof(AUDIOS), audioArray[i].name, true);
-			audioClips.Add(audioPlaying, audioArray[i]);
+			AUDIOS audio = (AUDIOS)System.Enum.Parse(typeof(AUDIOS), audioArray[i].name, true);
+			audioClips.Add(audio, audioArray[i]);
 		}
 	}	
 	public AudioPlaying playAudio(AUDIOS audio, float volume, float minDistance, bool loop, bool destroyOnEnd, GameObject parent, float audioTime = 0)

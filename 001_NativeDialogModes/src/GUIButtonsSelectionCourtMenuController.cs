@@ -61,8 +61,8 @@ public class GUIButtonsSelectionCourtMenuController : MonoBehaviour
 		SetNewFrontonButtonToSelected (newSelectedButtonSprite, newSelectedButtonLabel);
 		UpdateAuxiliarVariables (newSelectedButtonSprite, newSelectedButtonLabel);
 		
-		tk2dSpriteCollectionData test = (tk2dSpriteCollectionData)Resources.Load(GlobalResources.frontonAtlasPaths[newSelectedFrontonName], typeof(tk2dSpriteCollectionData));
-		actualFrontonBackground.SetSprite (test, 0);
+		tk2dSpriteCollectionData frontonAtlas = (tk2dSpriteCollectionData)Resources.Load(GlobalResources.frontonAtlasPaths[newSelectedFrontonName], typeof(tk2dSpriteCollectionData));
+		actualFrontonBackground.SetSprite (frontonAtlas, 0);
 		selectedFrontonName = (FRONTON_NAMES) Enum.Parse (typeof(FRONTON_NAMES), actualFrontonButtonSprite.transform.name, true);
 	}
 	

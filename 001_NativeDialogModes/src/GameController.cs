@@ -342,9 +342,9 @@ public class GameController : MonoBehaviour
 		// object's name ignoring case, and recolours it for the team; Enum.Parse is case-sensitive
 		// and throws when the object name is not a PLAYER_NAMES member.
 		foreach (GameObject player in activePlayers) {
-			foreach (Transform playerModeL0Children in player.transform) {
-				if (playerModeL0Children.name == "Model") {
-					foreach (Transform model in playerModeL0Children) {
+			foreach (Transform playerChild in player.transform) {
+				if (playerChild.name == "Model") {
+					foreach (Transform model in playerChild) {
 						if (model.name.ToLower() == player.name.ToLower()) {
 							ChangeTshirt.Change(player.GetComponent<PlayerController>().currentPlayerTeam, 
 				                    (PLAYER_NAMES)Enum.Parse(typeof(PLAYER_NAMES), player.name), 

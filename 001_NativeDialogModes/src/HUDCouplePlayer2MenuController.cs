@@ -88,8 +88,8 @@ public class HUDCouplePlayer2MenuController : SelectPlayerGeneralHUDController
 	{
 		// destroy the previous 3d player
 		Destroy (player3D.transform.gameObject);
-		String namef2 = Enum.GetName(typeof(PLAYER_NAMES), playerId);
-		player3D = (GameObject)Instantiate(Resources.Load("Prefabs/MenuCharacters/"+namef2));
+		String playerName = Enum.GetName(typeof(PLAYER_NAMES), playerId);
+		player3D = (GameObject)Instantiate(Resources.Load("Prefabs/MenuCharacters/"+playerName));
 		player3D.transform.position = new Vector3(-0.33f, player3D.transform.position.y, 
                                                     player3D.transform.position.z);
 	}

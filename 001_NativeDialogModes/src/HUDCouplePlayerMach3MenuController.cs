@@ -55,8 +55,8 @@ public class HUDCouplePlayerMach3MenuController : SelectPlayerGeneralHUDControll
     {
         do{
             IncreasePlayerIdValue();
-            string temp = System.Enum.GetName(typeof(PLAYER_NAMES), playerId);
-            playerNames = (PLAYER_NAMES) System.Enum.Parse (typeof(PLAYER_NAMES), temp, true);
+            string playerName = System.Enum.GetName(typeof(PLAYER_NAMES), playerId);
+            playerNames = (PLAYER_NAMES) System.Enum.Parse (typeof(PLAYER_NAMES), playerName, true);
         }while(Resources.Load(GlobalResources.playerGameobjectPaths[playerNames]) == null);
             characterStats =  Resources.Load(GlobalResources.playerGameobjectPaths[playerNames], typeof(PlayerData)) as PlayerData;
         Change3DImage();
@@ -67,8 +67,8 @@ public class HUDCouplePlayerMach3MenuController : SelectPlayerGeneralHUDControll
         //Destroyer le player 3d actual
         Destroy(player3D.transform.gameObject);
         //Instantniour uno nuevo
-        string temp = System.Enum.GetName(typeof(PLAYER_NAMES), playerId);
-        player3D = (GameObject) Instantiate (Resources.Load("Prefabs/MenuCharacters/" + temp));
+        string playerName = System.Enum.GetName(typeof(PLAYER_NAMES), playerId);
+        player3D = (GameObject) Instantiate (Resources.Load("Prefabs/MenuCharacters/" + playerName));
         //player 3D position
         player3D.transform.position = new Vector3 (-0.33f,player3D.transform.position.y ,-0.1565726f);
         

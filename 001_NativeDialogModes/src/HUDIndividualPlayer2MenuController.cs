@@ -174,12 +174,12 @@ public class HUDIndividualPlayer2MenuController : SelectPlayerGeneralHUDControll
 
     public void ConfirmSelectedPlayers()
     {
-        string redPlayer = System.Enum.GetName(typeof(PLAYER_NAMES), firstPlayerSelectionCharacterId);
-        string bluePlayer = System.Enum.GetName(typeof(PLAYER_NAMES), playerId);
+        string bluePlayerName = System.Enum.GetName(typeof(PLAYER_NAMES), firstPlayerSelectionCharacterId);
+        string redPlayerName = System.Enum.GetName(typeof(PLAYER_NAMES), playerId);
 
         GameObject GameLoader = GameObject.Find("GameLoaderData").gameObject;
-        GameLoader.GetComponent<GameLoaderData>().bluePlayer = redPlayer;
-        GameLoader.GetComponent<GameLoaderData>().redPlayer =  bluePlayer;
+        GameLoader.GetComponent<GameLoaderData>().bluePlayer = bluePlayerName;
+        GameLoader.GetComponent<GameLoaderData>().redPlayer =  redPlayerName;
         GameLoader.GetComponent<GameLoaderData>().redSecondPlayer = string.Empty;
         GameLoader.GetComponent<GameLoaderData>().blueSecondPlayer =  string.Empty;
         DontDestroyOnLoad(GameLoader);

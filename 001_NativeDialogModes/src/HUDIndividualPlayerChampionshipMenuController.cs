@@ -74,8 +74,8 @@ public class HUDIndividualPlayerChampionshipMenuController : MonoBehaviour
 	{
 		// Borramos la player 3d que había anteriormente (si ya hemos instanciado alguna vez)
 		Destroy (player3D.transform.gameObject);
-		String namef1 = Enum.GetName(typeof(PLAYER_NAMES), playerId);
-		player3D = (GameObject) Instantiate(Resources.Load("Prefabs/MenuCharacters/"+namef1));
+		String playerName = Enum.GetName(typeof(PLAYER_NAMES), playerId);
+		player3D = (GameObject) Instantiate(Resources.Load("Prefabs/MenuCharacters/"+playerName));
         player3D.transform.localPosition = new Vector3(-0.33f, player3D.transform.localPosition.y, -0.1565726f);
 	}
 

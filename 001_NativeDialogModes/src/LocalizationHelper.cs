@@ -20,8 +20,8 @@ public class LocalizationHelper: MonoBehaviour
 			ENG eng = new ENG();
 			return (string)typeof(ENG).GetField(stringToLocalize).GetValue(eng);
 		case(LANGUGE.SPANISH):
-			ESP spw = new ESP();
-			return (string)typeof(ESP).GetField(stringToLocalize).GetValue(spw);
+			ESP esp = new ESP();
+			return (string)typeof(ESP).GetField(stringToLocalize).GetValue(esp);
 		case(LANGUGE.BASQUE):
 			ESK esk = new ESK();
 			return (string)typeof(ESK).GetField(stringToLocalize).GetValue(esk);

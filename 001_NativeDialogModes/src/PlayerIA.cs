@@ -455,60 +455,60 @@ public abstract partial class PlayerIA : MonoBehaviour {
         return point;
     }
 
-    private Vector3 checkIfPointOnFieldLimits(Vector3 defenseAbsolutePoint)
+    private Vector3 checkIfPointOnFieldLimits(Vector3 point)
     {
-        defenseAbsolutePoint = CheckWallLimmit(defenseAbsolutePoint);
-        defenseAbsolutePoint = CheckBackWallLimmit(defenseAbsolutePoint);
-        defenseAbsolutePoint = CheckFrontisLimmit(defenseAbsolutePoint);
-        return defenseAbsolutePoint;
+        point = CheckWallLimmit(point);
+        point = CheckBackWallLimmit(point);
+        point = CheckFrontisLimmit(point);
+        return point;
     }
 
-    private Vector3 CheckFrontisLimmit(Vector3 defenseAbsolutePoint)
+    private Vector3 CheckFrontisLimmit(Vector3 point)
     {
-        if (defenseAbsolutePoint.z < 4)
+        if (point.z < 4)
         {
-            defenseAbsolutePoint = new Vector3(defenseAbsolutePoint.x, defenseAbsolutePoint.y, 4);
+            point = new Vector3(point.x, point.y, 4);
         }
-        return defenseAbsolutePoint;
+        return point;
     }
 
-    private Vector3 CheckWallLimmit(Vector3 defenseAbsolutePoint)
+    private Vector3 CheckWallLimmit(Vector3 point)
     {
-        if (defenseAbsolutePoint.x > -0.01f)
+        if (point.x > -0.01f)
         {
-            defenseAbsolutePoint = new Vector3(-0.01f,defenseAbsolutePoint.y,defenseAbsolutePoint.z);
+            point = new Vector3(-0.01f,point.y,point.z);
         }
-        return defenseAbsolutePoint;
+        return point;
     }
 
-    private Vector3 CheckBackWallLimmit(Vector3 defenseAbsolutePoint)
+    private Vector3 CheckBackWallLimmit(Vector3 point)
     {
-        if (defenseAbsolutePoint.z > 38)
+        if (point.z > 38)
         {
-            defenseAbsolutePoint = new Vector3(defenseAbsolutePoint.x,defenseAbsolutePoint.y,38);
+            point = new Vector3(point.x,point.y,38);
         }
-        return defenseAbsolutePoint;
+        return point;
     }
 
     public virtual HIT_TYPE CalculateHitType()
     {
         int hitType = Random.Range(1, 4);
-        HIT_TYPE HIT_TYPE = HIT_TYPE.NORMAL;
+        HIT_TYPE hitTypeToReturn = HIT_TYPE.NORMAL;
         switch (hitType)
         {
             case 1:
-                HIT_TYPE = HIT_TYPE.HIGH;
+                hitTypeToReturn = HIT_TYPE.HIGH;
                 break;
             case 2:
-                HIT_TYPE = HIT_TYPE.NORMAL;
+                hitTypeToReturn = HIT_TYPE.NORMAL;
                 break;
             case 3:
-                HIT_TYPE = HIT_TYPE.LOW;
+                hitTypeToReturn = HIT_TYPE.LOW;
                 break;
             default:
                 break;
         }
-        return HIT_TYPE;
+        return hitTypeToReturn;
     }
 
     

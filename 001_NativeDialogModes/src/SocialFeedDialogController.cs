@@ -40,7 +40,7 @@ public class SocialFeedDialogController : MonoBehaviour
         SPTwitter.instance.addEventListener("authentication_succeeded", OnAuth);
         SPTwitter.instance.addEventListener("authentication_failed", OnFailed);
         SPTwitter.instance.addEventListener("post_succeeded", OnTwitterPost);
-        SPTwitter.instance.addEventListener("post_failed", OnPostFiled);
+        SPTwitter.instance.addEventListener("post_failed", OnPostFailed);
         
         SPTwitter.instance.Init();
     }
@@ -53,7 +53,7 @@ public class SocialFeedDialogController : MonoBehaviour
 
     public void TwitterShareButtonPressed()
     {
-        // Both buttons are hidden while the flow runs; OnFailed, OnPostFiled or the cancel handler
+        // Both buttons are hidden while the flow runs; OnFailed, OnPostFailed or the cancel handler
         // shows them again.
         if(!showingFBMenu && !showingTwitterMenu)
         {
@@ -107,7 +107,7 @@ public class SocialFeedDialogController : MonoBehaviour
         showingTwitterMenu = false;
     }
 
-    void OnPostFiled()
+    void OnPostFailed()
     {
         shareTwitterButton.SetActive(true);
         if(!facebookPost)

@@ -14,11 +14,11 @@ public class TouchDetectionHUD1CoupleChampion : tk2dButton {
     void Update() {
         base.Update();
         if (Input.touchCount > 0 && controller.player3D != null) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -27,12 +27,12 @@ public class TouchDetectionHUD1CoupleChampion : tk2dButton {
                     case TouchPhase.Moved:
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
-                            swipeDeltaX = touc.position.x - fingerStartPos;
-                        } else if (touc.position.x < fingerStartPos) {
+                            swipeDeltaX = touch.position.x - fingerStartPos;
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
 
@@ -75,11 +75,11 @@ public class TouchDetectionHUD2CoupleChampion : tk2dButton {
     void Update() {
         base.Update();
         if (Input.touchCount > 0 && controller.player3D != null) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -88,12 +88,12 @@ public class TouchDetectionHUD2CoupleChampion : tk2dButton {
                     case TouchPhase.Moved:
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
-                            swipeDeltaX = touc.position.x - fingerStartPos;
-                        } else if (touc.position.x < fingerStartPos) {
+                            swipeDeltaX = touch.position.x - fingerStartPos;
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
 

@@ -13,11 +13,11 @@ public class TouchDeetectionHUD4CoupleMachMenu : MonoBehaviour {
 
     void Update() {
         if (Input.touchCount > 0 && controller.player3D != null) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -26,12 +26,12 @@ public class TouchDeetectionHUD4CoupleMachMenu : MonoBehaviour {
                     case TouchPhase.Moved:
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
-                            swipeDeltaX = touc.position.x - fingerStartPos;
-                        } else if (touc.position.x < fingerStartPos) {
+                            swipeDeltaX = touch.position.x - fingerStartPos;
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
                     
@@ -74,11 +74,11 @@ public class TouchDetectionHUD1CoupleMachMenu : MonoBehaviour {
 
     void Update() {
         if (Input.touchCount > 0 && controller.player3D != null) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -87,12 +87,12 @@ public class TouchDetectionHUD1CoupleMachMenu : MonoBehaviour {
                     case TouchPhase.Moved:
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
-                            swipeDeltaX = touc.position.x - fingerStartPos;
-                        } else if (touc.position.x < fingerStartPos) {
+                            swipeDeltaX = touch.position.x - fingerStartPos;
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
                 
@@ -134,11 +134,11 @@ public class TouchDetectionHUD2coupleMachMenu : MonoBehaviour {
 
     void Update() {
         if (Input.touchCount > 0 && controller.player3D != null) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -147,12 +147,12 @@ public class TouchDetectionHUD2coupleMachMenu : MonoBehaviour {
                     case TouchPhase.Moved:
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
-                            swipeDeltaX = touc.position.x - fingerStartPos;
-                        } else if (touc.position.x < fingerStartPos) {
+                            swipeDeltaX = touch.position.x - fingerStartPos;
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
                 
@@ -194,11 +194,11 @@ public class TouchDetectionHUD3CoupleMachMenu : MonoBehaviour {
 
     void Update() {
         if (Input.touchCount > 0 && controller.player3D != null) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -207,12 +207,12 @@ public class TouchDetectionHUD3CoupleMachMenu : MonoBehaviour {
                     case TouchPhase.Moved:
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
-                            swipeDeltaX = touc.position.x - fingerStartPos;
-                        } else if (touc.position.x < fingerStartPos) {
+                            swipeDeltaX = touch.position.x - fingerStartPos;
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
                 

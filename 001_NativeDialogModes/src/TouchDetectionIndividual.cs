@@ -13,11 +13,11 @@ public class TouchDetectionHUD1IndividualMach : MonoBehaviour {
 
     void Update() {
         if (Input.touchCount > 0 && controller.player3D != null) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -26,12 +26,12 @@ public class TouchDetectionHUD1IndividualMach : MonoBehaviour {
                     case TouchPhase.Moved:
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
-                            swipeDeltaX = touc.position.x - fingerStartPos;
-                        } else if (touc.position.x < fingerStartPos) {
+                            swipeDeltaX = touch.position.x - fingerStartPos;
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
                 
@@ -75,11 +75,11 @@ public class TouchDetectionHUD2IndividualMach : MonoBehaviour {
 
     void Update() {
         if (Input.touchCount > 0 && controller.player3D != null) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -88,12 +88,12 @@ public class TouchDetectionHUD2IndividualMach : MonoBehaviour {
                     case TouchPhase.Moved:
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
-                            swipeDeltaX = touc.position.x - fingerStartPos;
-                        } else if (touc.position.x < fingerStartPos) {
+                            swipeDeltaX = touch.position.x - fingerStartPos;
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
                 
@@ -139,11 +139,11 @@ public class TouchDetectionIndividualChampionship : MonoBehaviour {
 
     void Update() {
         if (Input.touchCount > 0 && controller.player3D != null) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -152,12 +152,12 @@ public class TouchDetectionIndividualChampionship : MonoBehaviour {
                     case TouchPhase.Moved:
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
-                            swipeDeltaX = touc.position.x - fingerStartPos;
-                        } else if (touc.position.x < fingerStartPos) {
+                            swipeDeltaX = touch.position.x - fingerStartPos;
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
                 

@@ -54,11 +54,11 @@ public class TutorialController : MonoBehaviour {
         }
 
         if (Input.touchCount > 0) {
-            foreach(Touch touc in Input.touches) {
-                switch (touc.phase) {
+            foreach(Touch touch in Input.touches) {
+                switch (touch.phase) {
                     case TouchPhase.Began:
                         isSwipe = true;
-                        fingerStartPos = touc.position.x;
+                        fingerStartPos = touch.position.x;
                         break;
                     case TouchPhase.Canceled:
                         isSwipe = false;
@@ -66,15 +66,15 @@ public class TutorialController : MonoBehaviour {
                       case TouchPhase.Ended :
                         float swipeDeltaX = 0.0f;
 
-                        if (touc.position.x > fingerStartPos) {
+                        if (touch.position.x > fingerStartPos) {
                             IsMoveToTheRight = false;
 
-                            swipeDeltaX = touc.position.x - fingerStartPos;
+                            swipeDeltaX = touch.position.x - fingerStartPos;
 
-                        } else if (touc.position.x < fingerStartPos) {
+                        } else if (touch.position.x < fingerStartPos) {
                             IsMoveToTheRight = true;
 
-                            swipeDeltaX = fingerStartPos - touc.position.x;
+                            swipeDeltaX = fingerStartPos - touch.position.x;
                         }
 
                        

@@ -178,9 +178,8 @@ public class XForceCalculator : MonoBehaviour
         float xPosition = transform.position.x + GetComponent<PlayerController>().xAxisHitModifier + velocityX * time;
         float f = yPosition - (transform.position.y + GetComponent<PlayerController>().yAxisHitModifier) / time + c / 2;
         // The flight after the frontis takes no negative time; else, close to the frontis, the edge corrections never end.
-        float g = Mathf.Max(0, 2 * f / -Physics.gravity.y);
-        float h = xPosition + velocityX * g;
-        return h;
+        float flightTimeAfterFrontis = Mathf.Max(0, 2 * f / -Physics.gravity.y);
+        return xPosition + velocityX * flightTimeAfterFrontis;
     }
 
     private void GetCorrectXvelocityForRightSide(float precisionPenalty)

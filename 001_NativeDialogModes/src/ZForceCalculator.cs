@@ -59,14 +59,14 @@ public class ZForceCalculator : MonoBehaviour {
         }
     }
 
-    float SetCurrentZHitZone(float playerHitPosition)
+    float GetZHitZoneFromPlayerHitPosition(float playerHitPosition)
     {
         float zHitZone = 0f;
-        foreach (Transform ZHitZone in ZAxisHitZones)
+        foreach (Transform hitZone in ZAxisHitZones)
         {
-            if (playerHitPosition > ZHitZone.position.z)
+            if (playerHitPosition > hitZone.position.z)
             {
-               zHitZone = ZHitZone.transform.position.z;
+               zHitZone = hitZone.position.z;
             }
         }
         return zHitZone;
@@ -74,7 +74,7 @@ public class ZForceCalculator : MonoBehaviour {
     
     public float GetZForceForPlayerPositionAndHitType(float playerHitPosition, HIT_TYPE hitType, XY_POSITION ballPosition)
     {
-        currentZHitZone = SetCurrentZHitZone(playerHitPosition);
+        currentZHitZone = GetZHitZoneFromPlayerHitPosition(playerHitPosition);
         float ZforceForHitting = 11;
         switch (hitType) 
         {
