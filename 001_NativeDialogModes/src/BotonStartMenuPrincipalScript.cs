@@ -8,7 +8,7 @@ public class BotonStartMenuPrincipalScript : tk2dButton
 	public void Click(tk2dButton button) 
 	{
 
-		transform.parent.transform.parent.transform.position = new Vector3 (menuSeleccion.transform.position.x,0.0f,11.0f);
+		transform.parent.parent.position = new Vector3 (menuSeleccion.transform.position.x,0.0f,11.0f);
 		menuSeleccion.transform.position=new Vector3 (0.0f, 0.0f, 11.0f);
 		
 	}

@@ -13,8 +13,8 @@ public class BotonTutorialPauseMenuScript : tk2dButton
 	
 	public void ClickNext(tk2dButton button)
 	{
-		GameObject tut = Instantiate(Resources.Load("Prefabs/menu/tutorial")) as GameObject;
-		Destroy(this.transform.parent.transform.gameObject);
+		Instantiate(Resources.Load("Prefabs/menu/tutorial"));
+		Destroy(this.transform.parent.gameObject);
 		BotonPauseScript.visibleInGame=false;
 	}
 	

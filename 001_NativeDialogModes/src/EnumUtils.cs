@@ -15,12 +15,10 @@ internal static class EnumUtils {
         Array enumerableMembers = Enum.GetValues(typeof(T));
 		// Random.Range with int arguments leaves out the maximum, so with 4 members the index is 0
 		// to 3 and every member can come up.
-		T enum_ = (T)enumerableMembers.GetValue(UnityEngine.Random.Range(0, enumerableMembers.Length));
-		return enum_;
+		return (T)enumerableMembers.GetValue(UnityEngine.Random.Range(0, enumerableMembers.Length));
 	}
 	
 	public static Array GetEnumArrayForType<T>() {
-        Array enumerableMembers = Enum.GetValues(typeof(T));
-		return enumerableMembers;
+        return Enum.GetValues(typeof(T));
 	}
 }

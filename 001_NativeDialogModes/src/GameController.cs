@@ -197,7 +197,7 @@ public class GameController : MonoBehaviour
 	}  
 
 	private void ShowChargeImage(){
-		GameObject charge = Object.Instantiate(Resources.Load("Prefabs/menu/TutorialLoading")) as GameObject;
+		Object.Instantiate(Resources.Load("Prefabs/menu/TutorialLoading"));
 	}
 
 	private void IntroMinimunTimeElapsed()
@@ -917,7 +917,7 @@ public class GameController : MonoBehaviour
 				bluePlayer.GetComponent<PlayerController>().AnimateTournamentWon();
 				// In COUPLE mode blueSecondPlayer is expected to be loaded, since it also plays
 				// the trophy animation.
-				if (gameLoaderData.GetComponent<GameLoaderData>().gameMode == GAME_MODE.COUPLE) {
+				if (gameLoaderData.gameMode == GAME_MODE.COUPLE) {
 					blueSecondPlayer.GetComponent<PlayerController>().AnimateTournamentWon();
 				}
 				gameState = GAME_STATE.TOURNAMENT_END;
@@ -979,7 +979,7 @@ public class GameController : MonoBehaviour
 		player1Trophy.transform.localPosition = Vector3.zero;
 		player1Trophy.transform.localRotation = Quaternion.Euler(270, 0, 0);
 
-		if (gameLoaderData.GetComponent<GameLoaderData>().gameMode == GAME_MODE.COUPLE) {
+		if (gameLoaderData.gameMode == GAME_MODE.COUPLE) {
 			GameObject player2Trophy = GameObject.Find("player2Trophy");
 			player2Trophy.transform.parent = GameObjectUtils.GetGameObjectFromChildren(blueSecondPlayer, "HumanRArmDigit43").transform;
 			player2Trophy.transform.localPosition = Vector3.zero;
@@ -997,7 +997,7 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	private void SetPlayersPositionInPodium()
 	{
-		if (gameLoaderData.GetComponent<GameLoaderData>().gameMode == GAME_MODE.INDIVIDUAL) {
+		if (gameLoaderData.gameMode == GAME_MODE.INDIVIDUAL) {
 			SetIndividualGamePositionsInPodium();
 		} else {
 			SetCoupleGamePositionsInPodium();

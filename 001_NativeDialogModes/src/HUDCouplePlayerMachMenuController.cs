@@ -80,8 +80,7 @@ public class HUDCouplePlayerMachMenuController : SelectPlayerGeneralHUDControlle
     {
         Destroy(player3D.transform.gameObject);
         string name = System.Enum.GetName(typeof(PLAYER_NAMES), playerId);
-        object character = Instantiate(Resources.Load("Prefabs/MenuCharacters/" + name));
-        player3D = (GameObject)character;
+        player3D = (GameObject)Instantiate(Resources.Load("Prefabs/MenuCharacters/" + name));
         player3D.transform.localPosition = new Vector3(-0.33f,player3D.transform.localPosition.y,-0.1565726f);
       }
 

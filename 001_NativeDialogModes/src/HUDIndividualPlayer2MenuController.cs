@@ -75,8 +75,7 @@ public class HUDIndividualPlayer2MenuController : SelectPlayerGeneralHUDControll
     {
         Destroy(player3D.transform.gameObject);
         string name = System.Enum.GetName(typeof(PLAYER_NAMES), playerId);
-        object character = Instantiate(Resources.Load("Prefabs/MenuCharacters/" + name));
-        player3D = (GameObject)character;
+        player3D = (GameObject)Instantiate(Resources.Load("Prefabs/MenuCharacters/" + name));
         player3D.transform.position = new Vector3(-0.33f,player3D.transform.position.y,-0.1565726f);
         ChangeTshirt.Change(TEAM.RED ,playerNames ,player3D );
 

@@ -151,7 +151,7 @@ public class MenuPause2Script : MonoBehaviour {
 	    arrayAnchor = this.GetComponentsInChildren(typeof(tk2dCameraAnchor));
 		for( int i=0; i<arrayAnchor.Length; i++)
 		{
-			Component particularAnchor = (Component)arrayAnchor.GetValue(i);
+			Component particularAnchor = arrayAnchor[i];
 			
 			Destroy(particularAnchor);
 		}

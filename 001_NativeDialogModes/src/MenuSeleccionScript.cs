@@ -312,7 +312,7 @@ public class MenuSeleccionScript : MonoBehaviour {
             yield return 0;
             
         }
-        if(((Object)Button).name.Equals("BotonDifficult") && estado.Equals(DifficultState.difficult))
+        if(Button.name.Equals("BotonDifficult") && estado.Equals(DifficultState.difficult))
         {
             estado = DifficultState.off;
             StartCoroutine(MoveDifficultButtonUp(BottonDifficult, estado));
@@ -336,7 +336,7 @@ public class MenuSeleccionScript : MonoBehaviour {
             
         }
 
-        if (((Object)Button).name.Equals("BotonEasy") && (estado.Equals(DifficultState.easy)))
+        if (Button.name.Equals("BotonEasy") && (estado.Equals(DifficultState.easy)))
         {
             estado = DifficultState.off;
             StartCoroutine(MoveDifficultButtonUp(BottonEasy, estado));
@@ -383,13 +383,13 @@ public class MenuSeleccionScript : MonoBehaviour {
             
         }
 
-        if (((Object)Button).name.Equals("BotonDifficult") && (estado.Equals(DifficultState.easy)))
+        if (Button.name.Equals("BotonDifficult") && (estado.Equals(DifficultState.easy)))
         {
             estado = DifficultState.off;
             StartCoroutine(MoveDifficultButtonRight(BottonDifficult, estado));
 
         }
-        else if (((Object)Button).name.Equals("BotonEasy") && estado.Equals(DifficultState.difficult))
+        else if (Button.name.Equals("BotonEasy") && estado.Equals(DifficultState.difficult))
         {
             estado = DifficultState.off;
             StartCoroutine(MoveDifficultButtonLeft(BottonEasy, estado));

@@ -37,7 +37,7 @@ public class NextButtonCouplePlayerMenuScript : tk2dButton
 	}
 
 	private void ShowTutorial(){
-		TutorialObj = (GameObject)(GameObject.Instantiate (Resources.Load ("Prefabs/menu/tutorialPrePartida")))as GameObject;
+		TutorialObj = (GameObject)GameObject.Instantiate (Resources.Load ("Prefabs/menu/tutorialPrePartida"));
 		MenuObj = GameObject.Find("SelectionPlayerCoupleChampionshipMenu");
 		MenuObj.SetActive(false);
 		SkipButton.SkipButtonPressedEvent += skipPressed;

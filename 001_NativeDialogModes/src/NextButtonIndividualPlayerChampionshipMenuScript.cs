@@ -20,7 +20,7 @@ public class NextButtonIndividualPlayerChampionshipMenuScript : tk2dButton
 	}
 
 	private void ShowTutorial(){
-		TutorialObj = (GameObject)(GameObject.Instantiate (Resources.Load ("Prefabs/menu/tutorialPrePartida")))as GameObject;
+		TutorialObj = (GameObject)GameObject.Instantiate (Resources.Load ("Prefabs/menu/tutorialPrePartida"));
 		MenuObj = GameObject.Find("SelectionIndividualChampionshipPlayerMenu");
 		SkipButton.SkipButtonPressedEvent += skipPressed;
 	}

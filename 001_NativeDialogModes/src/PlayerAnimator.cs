@@ -87,14 +87,14 @@ public class PlayerAnimator : MonoBehaviour {
 	public void AnimatePlayerFailed () {
         int failureState = UnityEngine.Random.Range(0,PLAYER_FAIL_STATES);
 
-        animator.SetFloat("Player_failed_state", (float)failureState);
+        animator.SetFloat("Player_failed_state", failureState);
 		animator.SetBool("PlayerFailed", true);
 	}
 	
 	public void AnimatePlayerScored () {
         int scoreState = UnityEngine.Random.Range(0,PLAYER_SCORE_STATES);
 
-        animator.SetFloat("Player_scored_state", (float)scoreState);
+        animator.SetFloat("Player_scored_state", scoreState);
 		animator.SetBool("PlayerScored", true);
 	}
 

@@ -48,27 +48,27 @@ public class PlayerData : MonoBehaviour {
 	}
 
 	private void calculatebaseStamina(){
-		float linearTransform = ((float)endurance) * STAMINA_BANLANCE_RATIO * STAMINA_BANLANCE_RANGE_SCALE;
+		float linearTransform = endurance * STAMINA_BANLANCE_RATIO * STAMINA_BANLANCE_RANGE_SCALE;
 		stamina = linearTransform + STAMINA_BANLANCE_RANGE_MIN;
 	}
 
 	private float GetBalancedPower () {
-		return ((float)power) * POWER_BANLANCE_RATIO - POWER_BANLANCE_RANGE_SCALE;
+		return power * POWER_BANLANCE_RATIO - POWER_BANLANCE_RANGE_SCALE;
 	}
 
 	private float GetBalancedSpeed () {
 		if (stamina > 85f) {
-			return (float)speed;	
+			return speed;	
 		} else if (stamina > STAMINA_BANLANCE_RANGE_MIN && stamina <= 85f) {
-			return ((float)speed) * 0.9f; 
+			return speed * 0.9f; 
 		} else if (stamina > 55f && stamina <= STAMINA_BANLANCE_RANGE_MIN) {
-			return ((float)speed) * 0.8f; 
+			return speed * 0.8f; 
 		} else if (stamina > 40f && stamina <= 55f) {
-			return ((float)speed) * 0.7f; 
+			return speed * 0.7f; 
 		} else if (stamina > 25f && stamina <= 40f) {
-			return ((float)speed) * 0.6f; 
+			return speed * 0.6f; 
 		}
-		return ((float)speed) * 0.5f; 
+		return speed * 0.5f; 
 	}
 
 }

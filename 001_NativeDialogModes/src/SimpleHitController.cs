@@ -308,8 +308,7 @@ public class SimpleHitController : MonoBehaviour
         {
             return 10f;
         }
-		float ponderatedVelocity = getPonderatedVelocity();
-		return ponderatedVelocity;
+		return getPonderatedVelocity();
 	}
 	
 	private float getPonderatedVelocity()

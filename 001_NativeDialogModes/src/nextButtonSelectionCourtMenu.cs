@@ -66,7 +66,7 @@ public class nextButtonSelectionCourtMenu : tk2dButton
 
 	private void ShowChargeImage()
 	{
-		GameObject chargeImageObject = Instantiate(Resources.Load("Prefabs/menu/ChargeImagePrefab")) as GameObject;
+		Instantiate(Resources.Load("Prefabs/menu/ChargeImagePrefab"));
 
 	}
 
