@@ -8,8 +8,8 @@ using UnityEngine;
 
 public static class Game
 {
-	// Build order: the splash first, SceneDynamic at 2 (MainMenuMusicLoader tests level 2), then
-	// the rest of GlobalConstants' scene names and the scenes of the old selection screen and in-game menus.
+	// Build order: the splash first, SceneDynamic at 2 (GlobalConstants.GAME_SCENE_LEVEL, which MainMenuMusicLoader
+	// tests), then the rest of GlobalConstants' scene names and the scenes of the old selection screen and in-game menus.
 	public static readonly string[] Scenes = {
 		"splashDallaRia", "principalMenu", "SceneDynamic", "splashPulsar", "splash", "Tutorial",
 		"SettingsMenu", "Credits", "gameSetUpMenu", "gameSetUpMenu2", "selectIndividualPlayerMachMode",

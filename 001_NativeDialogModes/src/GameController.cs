@@ -869,7 +869,7 @@ public class GameController : MonoBehaviour
 	{
 		// True only when nextMatch is 4 and blue has won; for example, nextMatch 4 with
 		// bluePlayerWon true leads to the podium scene.
-		if(((Tournament.Instance.nextMatch + 1) == 5) && bluePlayerWon)
+		if(((Tournament.Instance.nextMatch + 1) == GlobalConstants.TOURNAMENT_GAMES) && bluePlayerWon)
 		{
 			return true;
 		}

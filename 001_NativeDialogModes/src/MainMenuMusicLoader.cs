@@ -13,7 +13,7 @@ public class MainMenuMusicLoader : MonoBehaviour {
     {
         if (Settings.Instance.MusicIsOn)
         {
-            if (!SingletonPelota<GlobalData>.Instance.menuMusic.audioSource.isPlaying && level != 2)
+            if (!SingletonPelota<GlobalData>.Instance.menuMusic.audioSource.isPlaying && level != GlobalConstants.GAME_SCENE_LEVEL)
             {
                 gameObject.GetComponent<AudioListener>().enabled = true;
                 Destroy(SingletonPelota<GlobalData>.Instance.menuMusic);
@@ -22,7 +22,7 @@ public class MainMenuMusicLoader : MonoBehaviour {
             }
             else
             {
-                if (level == 2)
+                if (level == GlobalConstants.GAME_SCENE_LEVEL)
                 {
                     SingletonPelota<GlobalData>.Instance.menuMusic.fadeOutAndStop(0.5f);
                     gameObject.GetComponent<AudioListener>().enabled = false;

@@ -25,9 +25,9 @@ public class NextButtonCouplePlayerMenuScript : tk2dButton
 		}
 		else 
 		{
-			if (PlayerPrefs.GetInt ("isFirstGame") != 3) 
+			if (PlayerPrefs.GetInt ("isFirstGame") != GlobalConstants.ISFIRSTGAME) 
 			{
-				PlayerPrefs.SetInt ("isFirstGame", 3);
+				PlayerPrefs.SetInt ("isFirstGame", GlobalConstants.ISFIRSTGAME);
 				ShowTutorial ();
 			}else{
 				controller2.ConfirmSelectedPlayers ();

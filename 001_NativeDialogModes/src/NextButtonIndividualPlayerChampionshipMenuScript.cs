@@ -10,9 +10,9 @@ public class NextButtonIndividualPlayerChampionshipMenuScript : tk2dButton
 	public void Click(tk2dButton button)
 	{
 		Debug.Log("OK");
-		if (PlayerPrefs.GetInt ("isFirstGame") != 3) 
+		if (PlayerPrefs.GetInt ("isFirstGame") != GlobalConstants.ISFIRSTGAME) 
 		{
-				PlayerPrefs.SetInt ("isFirstGame", 3);
+				PlayerPrefs.SetInt ("isFirstGame", GlobalConstants.ISFIRSTGAME);
 				ShowTutorial ();
 		}else{
 			controller.ConfirmSelectedPlayer ();

@@ -137,9 +137,9 @@ public class PlayerAccuracyCalculator : MonoBehaviour {
 		if (playerLastMetersWalked > 20 ){
 			movementPercentile = 1;
 		} else if ( playerLastMetersWalked < 1){
-			movementPercentile = 10;
+			movementPercentile = NORMALIZE_PERCENT_VALUE;
 		} else {
-			movementPercentile=  10 - playerLastMetersWalked/2.2f;
+			movementPercentile=  NORMALIZE_PERCENT_VALUE - playerLastMetersWalked/2.2f;
 		}
         movementPercentile -= MovementPercentilePenalties();
 		return movementPercentile;

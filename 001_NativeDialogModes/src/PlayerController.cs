@@ -90,7 +90,7 @@ public class PlayerController : MonoBehaviour {
         GetComponent <PlayerPositionTracker>().
         resetTotalMetersWalkedInTheLastPoint        ();
         GetComponent <PlayerStaminaHelper> ().
-        staminaRecovery(25);
+        staminaRecovery(PlayerStaminaHelper.POINTS_TO_ADD_PER_POINT);
     }
 
     public void ReloadPlayerSettings () {
@@ -429,9 +429,9 @@ public class PlayerController : MonoBehaviour {
         XY_POSITION ballPosition = GetBallHeigth ();
 
         if (ballPosition == XY_POSITION.UP) {
-            yAxisHitModifier            = 2.0f;
+            yAxisHitModifier            = SimpleHitController.ALTURA_VOLEA;
         } else {
-            yAxisHitModifier            = 0.7f;
+            yAxisHitModifier            = SimpleHitController.ALTURA_SOTAMANO;
         }
     }
 

@@ -21,9 +21,9 @@ public class nextButtonSelectionCourtMenu : tk2dButton
 		gameLoader.GetComponent<GameLoaderData>().frontonName = buttons.GetComponent<GUIButtonsSelectionCourtMenuController>().SelectedFrontonName.ToString();
 		DontDestroyOnLoad (gameLoader);
 
-		if (PlayerPrefs.GetInt("isFirstGame")!=3)
+		if (PlayerPrefs.GetInt("isFirstGame")!=GlobalConstants.ISFIRSTGAME)
 		{
-			PlayerPrefs.SetInt("isFirstGame", 3);
+			PlayerPrefs.SetInt("isFirstGame", GlobalConstants.ISFIRSTGAME);
 			ShowTutorial();
 			buttons.SetActive(false);
 		}

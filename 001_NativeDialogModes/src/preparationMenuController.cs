@@ -34,7 +34,7 @@ public class preparationMenuController : MonoBehaviour
 		SetUpTextLabels ();
 		iADificulty = IA_TYPES.EASY;
 		gameMode = GameMode.INDIVIDUAL;
-		points = 5;
+		points = GlobalConstants.POINT_TO_WIN_MIN;
 	}
 
 	void SetUpTextLabels(){
@@ -125,46 +125,46 @@ public class preparationMenuController : MonoBehaviour
 	
 	public void clickFiveButton()
 	{
-		if (points.Equals(10)){
+		if (points.Equals(GlobalConstants.POINT_TO_WIN_MEDIUM)){
 
 			ChangeButtonSpriteAndLabel (tenPointsButton, tenPointsLabel);
 			ChangeButtonSpriteAndLabel (fivePointsButton, fivePointsLabel);
-			points = 5; 
-		} else if(points.Equals(22)){
+			points = GlobalConstants.POINT_TO_WIN_MIN; 
+		} else if(points.Equals(GlobalConstants.POINT_TO_WIN_MAX)){
 			
 			ChangeButtonSpriteAndLabel (twentyPointsButton, twentyPointsLabel);
 			ChangeButtonSpriteAndLabel (fivePointsButton, fivePointsLabel);
-			points = 5; 
+			points = GlobalConstants.POINT_TO_WIN_MIN; 
 		}
 	}
 
 	public void clickTenButton()
 	{
-		if (points.Equals(5)){
+		if (points.Equals(GlobalConstants.POINT_TO_WIN_MIN)){
 			
 			ChangeButtonSpriteAndLabel (tenPointsButton, tenPointsLabel);
 			ChangeButtonSpriteAndLabel (fivePointsButton, fivePointsLabel);
-			points = 10;
-		} else if(points.Equals(22)){
+			points = GlobalConstants.POINT_TO_WIN_MEDIUM;
+		} else if(points.Equals(GlobalConstants.POINT_TO_WIN_MAX)){
 
 			ChangeButtonSpriteAndLabel (tenPointsButton, tenPointsLabel);
 			ChangeButtonSpriteAndLabel (twentyPointsButton, twentyPointsLabel);
-			points = 10;
+			points = GlobalConstants.POINT_TO_WIN_MEDIUM;
 		}
 	}
 
 	public void clickTwentyTwoButton()
 	{
-		if (points.Equals(5)){
+		if (points.Equals(GlobalConstants.POINT_TO_WIN_MIN)){
 						
 			ChangeButtonSpriteAndLabel (twentyPointsButton, twentyPointsLabel);
 			ChangeButtonSpriteAndLabel (fivePointsButton, fivePointsLabel);
-			points = 22;
-		} else if(points.Equals(10)){
+			points = GlobalConstants.POINT_TO_WIN_MAX;
+		} else if(points.Equals(GlobalConstants.POINT_TO_WIN_MEDIUM)){
 			
 			ChangeButtonSpriteAndLabel (twentyPointsButton, twentyPointsLabel);
 			ChangeButtonSpriteAndLabel (tenPointsButton, tenPointsLabel);
-			points = 22;
+			points = GlobalConstants.POINT_TO_WIN_MAX;
 		}
 	}
 
