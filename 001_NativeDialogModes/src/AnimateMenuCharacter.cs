@@ -6,8 +6,6 @@ using UnityEngine;
 
 public class AnimateMenuCharacter : MonoBehaviour {
 
-	public AnimateMenuCharacter() {}
-
 	private void Start()
 	{		
 		Animator anim = GetComponent<Animator>();

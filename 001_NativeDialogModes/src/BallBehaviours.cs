@@ -177,7 +177,7 @@ public class BallBehaviours : MonoBehaviour {
     }
 
     /**
-     * Calcula la posiciÃ³n del segundo bote, a partir del nivel del suelo, del punto de impacto con el suelo y el vector de velocidad
+     * Calcula la posición del segundo bote, a partir del nivel del suelo, del punto de impacto con el suelo y el vector de velocidad
      * a partir del punto de impacto
     */
     Vector3 RecalculateSecondBounceMoreAccurately(Vector3 realVelocity)

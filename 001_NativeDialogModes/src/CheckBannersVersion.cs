@@ -7,12 +7,6 @@ using UnityEngine;
 public class CheckBannersVersion : MonoBehaviour {
     ImageListDownloader.Callback advertDownloaded = null;
 
-    public CheckBannersVersion()
-    {
-
-    }
-
-
     void Awake()
     {
         getBannersList();

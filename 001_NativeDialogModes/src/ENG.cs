@@ -6,8 +6,8 @@ public class ENG {
 	// GamePaused menu
 	public const string GAME_PAUSED_CONTINUE = "Resume";
 	/// <summary>
-	/// Every member is a const, so its value is copied into the calling code when that code
-	/// compiles, and a changed text shows only after the readers are rebuilt.
+	/// LocalizationHelper reads these constants by name, so each name is a key: renaming one breaks
+	/// every LocalizeString call that passes the old name.
 	/// </summary>
 	public const string GAME_PAUSED_RESTART = "Restart";
 	public const string GAME_PAUSED_SETTINGS = "Settings";
@@ -155,8 +155,8 @@ public class ENG {
 	public const string TUTORIAL_TEXT_ONE = "Use the left stick to move your player in all directions";
 
 	/// <summary>
-	/// The tutorial steps are separate constants numbered ONE to FIVE. Nothing here groups them, so
-	/// any step sequence has to list them in order itself.
+	/// The tutorial steps are separate constants numbered ONE to FIVE; TutorialTextController reads
+	/// step n as "TUTORIAL_TEXT_" + the NUMBERS member n.
 	/// </summary>
 	public const string TUTORIAL_TEXT_TWO = "Face the ball and as soon as the white circle illuminates, touch one button to hit the ball";
 
@@ -207,8 +207,8 @@ public class ENG {
 	public const string TIP_1 = "It is more difficult to return the ball being near the court wall";
 
 	/// <summary>
-	/// TIP_1 to TIP_7 are separate constants, so choosing among them needs a list of all seven;
-	/// none is kept here.
+	/// TIP_1 to TIP_7 are separate constants; ChargeImageController picks one as "TIP_" + a number
+	/// from 1 to 7, so the numbering has no gap.
 	/// </summary>
 	public const string TIP_2 = "The more tired your player is, the slower will move";
 	

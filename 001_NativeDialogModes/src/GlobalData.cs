@@ -5,8 +5,6 @@ using UnityEngine;
 
 public class GlobalData : SingletonPelota<GlobalData> {
 
-	public GlobalData(){}
-
 	public AudioPlaying menuMusic;
 	
 }

@@ -98,7 +98,7 @@ public class MenuSeleccionScript : MonoBehaviour {
 
     public void PulsarBotonRojo()
     {
-        if(teamState.Equals(TeamState.blue) && semaforoTeam.Equals(true))
+        if(teamState.Equals(TeamState.blue) && semaforoTeam)
         {
             semaforoTeam = false;
             StartCoroutine(changeStateTeam());
@@ -110,7 +110,7 @@ public class MenuSeleccionScript : MonoBehaviour {
 
     public void PulsarBotonAzul()
     {
-        if (teamState.Equals(TeamState.red) && semaforoTeam.Equals(true))
+        if (teamState.Equals(TeamState.red) && semaforoTeam)
         {
             semaforoTeam = false;
             StartCoroutine(changeStateTeam());
@@ -201,7 +201,7 @@ public class MenuSeleccionScript : MonoBehaviour {
 
     public void clickEasyButton()
     {
-        if (semaforoDifficulty.Equals(true))
+        if (semaforoDifficulty)
         {
             DifficultState destinoEsController = DifficultState.easy;
             if (difficultState == DifficultState.medium)
@@ -235,7 +235,7 @@ public class MenuSeleccionScript : MonoBehaviour {
 
     public void clickMediumButton()
     {
-        if(semaforoDifficulty.Equals(true))
+        if(semaforoDifficulty)
         {
             DifficultState destinoEsController = DifficultState.medium;
             if (difficultState == DifficultState.easy)
@@ -266,7 +266,7 @@ public class MenuSeleccionScript : MonoBehaviour {
 
     public void clickDifficultButton()
     {
-        if (semaforoDifficulty.Equals(true))
+        if (semaforoDifficulty)
         {
             DifficultState destinoEsController = DifficultState.difficult;
             if (difficultState == DifficultState.easy)

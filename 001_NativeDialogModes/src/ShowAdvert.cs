@@ -13,11 +13,6 @@ public class ShowAdvert : MonoBehaviour {
     TextureDownloader.Callback textureDownloaded = null;
     ImageListDownloader.Callback advertDownloaded = null;
 
-    public ShowAdvert()
-    {
-
-    }
-
 
 
 

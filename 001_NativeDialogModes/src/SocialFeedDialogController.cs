@@ -264,7 +264,6 @@ public class SocialFeedDialogController : MonoBehaviour
         
         feedDialogImage.transform.gameObject.SetActive(false);
         showingFBMenu = false;
-        showingFBMenu = false;
         if(!twitterPost)
         {
             shareTwitterButton.SetActive(true);

@@ -27,8 +27,8 @@ public static class TournamentManager
 			&& tournament.nextMatch < GlobalConstants.TOURNAMENT_GAMES;
 	}
 
-	// Called by the ChampionshipScene step as the round's match loads: keeps the human side for a
-	// later "continue championship" and marks the match as begun until its win is saved.
+	// Called by ChampionshipSceneController.PlayMatch as the round's match loads: keeps the human side
+	// for a later "continue championship" and marks the match as begun until its win is saved.
 	public static void startMatch(GameLoaderData gameLoaderData)
 	{
 		Tournament tournament = Tournament.Instance;
