@@ -1,4 +1,4 @@
-// The championship (issue #5): the round step, saved wins, continue after a restart, a lost run, the podium.
+// The championship: the round step, saved wins, continue after a restart, a lost run, the podium.
 using System;
 using System.IO;
 using UnityEngine;

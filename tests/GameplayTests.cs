@@ -1,4 +1,4 @@
-// The match's jobs (issue #8) and the rules they rest on, through the game's own scripts.
+// The match's jobs and the rules they rest on, through the game's own scripts.
 using System;
 using System.Collections.Generic;
 using System.IO;
