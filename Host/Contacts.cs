@@ -16,17 +16,19 @@ public static class Contacts
 	{
 		GameObject ball = GameObject.Find("Ball");
 		HashSet<(GameObject, GameObject)> now = new HashSet<(GameObject, GameObject)>();
-		foreach (Collider c in UnityEngine.Object.FindObjectsOfType(typeof(Collider)))
+		UnityEngine.Object[] colliders = UnityEngine.Object.FindObjectsOfType(typeof(Collider));
+		UnityEngine.Object[] players = UnityEngine.Object.FindObjectsOfType(typeof(PlayerController));
+		foreach (Collider c in colliders)
 		{
 			string layer = LayerMask.LayerToName(c.gameObject.layer);
 			if (c.enabled && (layer == "FrontisLayer" || layer == "LeftWallLayer"))
-				foreach (PlayerController player in UnityEngine.Object.FindObjectsOfType(typeof(PlayerController)))
+				foreach (PlayerController player in players)
 					Block(player.gameObject, c.transform);
 		}
 		if (ball != null && ball.GetComponent<Rigidbody>() != null)
 		{
 			Vector3 p = ball.transform.position;
-			foreach (Collider c in UnityEngine.Object.FindObjectsOfType(typeof(Collider)))
+			foreach (Collider c in colliders)
 			{
 				GameObject go = c.gameObject;
 				string layer = LayerMask.LayerToName(go.layer);
@@ -47,7 +49,7 @@ public static class Contacts
 				else if (layer == "PrepareHitLayer" || layer == "BadHitZoneLayer")
 				{
 					Transform box = layer == "BadHitZoneLayer" ? go.transform : go.transform.parent ?? go.transform;
-					foreach (PlayerController player in UnityEngine.Object.FindObjectsOfType(typeof(PlayerController)))
+					foreach (PlayerController player in players)
 						if (Inside(player.transform.position, box, BodyRadius, true))
 							now.Add((player.gameObject, go));
 				}
